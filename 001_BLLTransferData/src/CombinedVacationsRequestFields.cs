@@ -1,0 +1,32 @@
+namespace BLL.TransferData
+{
+    internal class CombinedVacationsRequestFields
+	{
+		public string FromDate { get; set; }
+		public string ToDate { get; set; }
+		public string ToDateEn { get; set; }
+		public string DaysCount { get; set; }
+		public string VacationTypeName { get; set; }
+		public string VacationTypeNameAr { get; set; }
+		public string FromDateEN { get; set; }
+		public string EmployeeName { get; set; }
+		public string EmployeeNameAr { get; set; }
+		public string DepartmentName { get; set; }
+		public string DepartmentNameAr { get; set; }
+		public string SectionName { get; set; }
+		public string SectionNameAr { get; set; }
+		public string EmployeeCode { get; set; }
+		public string PositionName { get; set; }
+		public string PositionNameAr { get; set; }
+		public string RequestContent { get; set; }
+		public string SignatureLinkFinal { get; set; }
+		public string RequestDate { get; set; }
+		public string RequestDateEn { get; set; }
+		public string SignatoryName { get; set; }
+		public string SignatoryNameAr { get; set; }
+		public string ReceiverUserNameAr { get; set; }
+		public string ReceiverUserNameEn { get; set; }
+		public string SignatureLink { get; set; }
+
+	}
+}

@@ -1,0 +1,16 @@
+namespace BLL.TransferData
+{
+    public class Org6Model
+	{
+		
+			public string Org6Code { get; set; }
+			public string Name { get; set; }
+			public string Arabic_Name { get; set; }
+			public bool? Closed { get; set; }
+			public string FatherCode { get; set; }
+			public int? ManagerCode { get; set; }
+            public int Org6GroupCode { get; set; }
+
+
+    }
+}

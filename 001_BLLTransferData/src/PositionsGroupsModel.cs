@@ -1,0 +1,6 @@
+namespace BLL.TransferData
+{
+    internal class PositionsGroupsModel
+{
+}
+}

@@ -1,0 +1,14 @@
+namespace BLL.TransferData
+{
+    public class SkillTestCertificateModel
+	{
+		public int EmployeeCode { get; set; }
+		public string CardNumber { get; set; }
+		public string IssuePlace { get; set; }
+		public System.DateTime? IssueDate { get; set; }
+		public System.DateTime? ExpireDate { get; set; }
+		public string IssueDateHijri { get; set; }
+		public string ExpireDateHijri { get; set; }
+
+	}
+}
