@@ -1,4 +1,3 @@
-using DataBaseManger;
 using System;
 using System.Data.SqlClient;
 using System.Data.Common;

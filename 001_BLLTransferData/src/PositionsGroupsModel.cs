@@ -1,6 +1,12 @@
 namespace BLL.TransferData
 {
-    internal class PositionsGroupsModel
+    /// <summary>
+    /// Position group lookup row (PositionsGroups).
+    /// </summary>
+    internal class PositionGroupsModel
 {
+		public int PositionGroupCode { get; set; }
+		public string Name { get; set; }
+		public string Arabic_Name { get; set; }
 }
 }

@@ -1,5 +1,4 @@
 using BLL.TransferData.WorkFlow;
-using Effortless.Net.Encryption;
 using Dapper;
 using DirectoryEntry = System.DirectoryServices.DirectoryEntry;
 using DirectorySearcher = System.DirectoryServices.DirectorySearcher;

@@ -3,18 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using Effortless.Net.Encryption;
 using DAL.AdminDB;
-using Models.Admin.Pn;
-using RazorEngine.Templating;
 using System.Net.Mail;
 using static DAL.GeneralFunctions.GeneralFunctions;
 using Dapper;
 using RestSharp;
-using DAL.GeneralFunctions;
-using Models.Admin.Pn.RequestsRules;
-using Models.DailyLogs;
-using Models.Admin.Umbraco.MyPortal;
 namespace BLL.TransferData
 {
     public partial class TransferBasicDataRepositry : BaseRepository
@@ -98,7 +91,7 @@ namespace BLL.TransferData
                     PYear = s.PYear,
                     AddDate = s.AddDate.Date,
                     AddBy = s.AddByUserName,
-                    WebLinkSerial = (double?)s.VacationRequestId
+                    WebLinkSerial = (double)s.VacationRequestId
                 }).ToList();
                 // UnitNo remembers the last unit whose signatures were copied, so signatures are
                 // copied once per unit while items of one unit follow each other.

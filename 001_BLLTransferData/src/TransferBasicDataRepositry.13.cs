@@ -1,4 +1,3 @@
-using BLL.TransferData.Models;
 using BLL.TransferData.WorkFlow;
 using Dapper;
 using DAL.DestinationTransfer;

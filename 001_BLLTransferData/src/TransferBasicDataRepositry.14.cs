@@ -1,16 +1,11 @@
 using BLL.TransferData.WorkFlow;
 using DAL.TransferData;
 using Dapper;
-using Effortless.Net.Encryption;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Data.SqlClient;
-using DAL.PortalPortal;
-using Transactions = DAL.TransferData.Transactions;
-using BLL.TransferData.Models;
-using Common;
 
 namespace BLL.TransferData
 {

@@ -5,10 +5,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using Dapper;
 using DAL.DestinationTransfer;
-using DAL.Interface;
 using System.Transactions;
-using DAL.Admin;
-using DAL.Regx;
 
 namespace BLL.TransferData
 {

@@ -1,7 +1,6 @@
 using DAL.TransferData;
 using DAL.DestinationTransfer;
 using Dapper;
-using Effortless.Net.Encryption;
 using System;
 using System.Collections.Generic;
 using Models.Admin;

@@ -1,15 +1,12 @@
 using BLL.TransferData.WorkFlow;
 using Dapper;
 using DAL.TransferData;
-using Effortless.Net.Encryption;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Mail;
 using System.Web;
 using System.Runtime.InteropServices;
-using static Models.Helpers.Constants;
-using Models.Helpers;
 using System.Transactions;
 using System.Data;
 using System.Data.SqlClient;

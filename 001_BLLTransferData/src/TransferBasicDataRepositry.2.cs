@@ -6,6 +6,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
+using GeneralType = BLL.TransferData.Basic_Data.GeneralType;
+using VacationType = BLL.TransferData.Basic_Data.VacationType;
 
 namespace BLL.TransferData
 {

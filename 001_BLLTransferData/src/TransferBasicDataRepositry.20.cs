@@ -6,7 +6,6 @@ using System.Linq;
 using Dapper;
 using Models.Admin;
 using System.Runtime;
-using System.Runtime.Remoting.Contexts;
 using DataTable = System.Data.DataTable;
 using System.Transactions;
 using BLL.TransferData;
@@ -141,6 +140,10 @@ namespace BLL.TransferData
             switch (calendar)
             {
                 case "H":
+                    // Mono's culture data lists only UmAlQura for ar-sa: a culture that lists the
+                    // HijriCalendar stands in where the asked one does not.
+                    if (!new System.Globalization.CultureInfo(culture, false).OptionalCalendars.Any(c => c is System.Globalization.HijriCalendar))
+                        dateTimeFormat = new System.Globalization.CultureInfo(System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.AllCultures).First(c => c.OptionalCalendars.Any(o => o is System.Globalization.HijriCalendar)).Name, false).DateTimeFormat;
                     dateTimeFormat.Calendar = new System.Globalization.HijriCalendar();
                     break;
                 case "G":

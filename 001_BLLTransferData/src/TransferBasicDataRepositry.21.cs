@@ -221,7 +221,7 @@ namespace BLL.TransferData
                 // vacation batch through the outer catch, and no row is updated.
                 var requtests = requestApprove.Select(s => new DAL.DestinationTransfer.WF_VacationRequest
                 {
-                    VacationRequestId = s.Serial,
+                    VacationRequestId = (long)s.Serial,
                     HRApproval = s.Approved2.Value,
                     HRApprovalDate = s.Approved2Date,
                     HRApprovalComment = s.Approved2Comment,

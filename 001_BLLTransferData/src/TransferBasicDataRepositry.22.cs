@@ -1,4 +1,3 @@
-using BLL.Transaction;
 using Dapper;
 using DAL.DestinationTransfer;
 using DAL.TransferData;

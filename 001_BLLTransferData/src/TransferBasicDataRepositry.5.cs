@@ -1,12 +1,6 @@
-using BLL.IRepository.ShiftPlan;
-using BLL.Methods;
-using BLL.Repository.SelfService.RequestTransfer;
-using BLL.TransferData.Models;
 using BLL.TransferData.WorkFlow;
-using BLL.ViewModels.ShiftPlan;
 using DAL;
 using Dapper;
-using Models.ShiftPlan;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -5,18 +5,9 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Transactions;
 using Dapper;
-using RazorEngine;
-using RazorEngine.Templating;
-using RazorEngine.Text;
 using RestSharp;
-using BLL.Interface;
-using BLL.Interface.Admin;
-using BLL.Interface.TransferData;
 using BLL.TransferData.WorkFlow;
 using DAL.DestinationTransfer;
-using DAL.Repository;
-using EmployeeService;
-using Effortless.Net.Encryption;
 using Models.Admin;
 
 

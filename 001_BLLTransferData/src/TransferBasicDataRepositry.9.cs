@@ -1,6 +1,5 @@
 using Dapper;
 using DAL.DestinationTransfer;
-using Effortless.Net.Encryption;
 using DirectoryServices= System.DirectoryServices;
 using System;
 using System.Collections.Generic;

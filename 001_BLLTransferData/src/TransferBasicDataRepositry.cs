@@ -1,4 +1,3 @@
-using Admin.Models;
 using DAL.DestinationTransfer;
 using DAL.TransferData;
 
@@ -10,6 +9,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data.SqlClient;
 using System.Linq;
+using Basis = DAL.DestinationTransfer.Basis;
 
 namespace BLL.TransferData
 {

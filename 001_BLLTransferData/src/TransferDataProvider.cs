@@ -1,7 +1,6 @@
 using DAL.TransferData;
 using DAL.DestinationTransfer;
 using Models.Admin;
-using Effortless.Net.Encryption;
 
 namespace BLL.TransferData
 {

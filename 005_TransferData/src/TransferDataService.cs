@@ -88,6 +88,7 @@ namespace TransferData
         {
             // Each StartNew runs an async void loop that returns at its first await, so the stored
             // task completes early and does not track the loop's later runs.
+            UpdateDataBaseWithFile();
             _taskFactory = new TaskFactory();
             _processTransferBasicData = _taskFactory.StartNew(ProcessTransferBasicData);
             _processTransferEmployees = _taskFactory.StartNew(ProcessTransferEmployee);
@@ -909,7 +910,7 @@ namespace TransferData
                 {
                     lock (_lockObject)
                     {
-
+                        _basicDataRepositry.TimeAttendanceEvaluationMonthlyTransfer();
                     }
                 }
                 catch (Exception ex)
@@ -1076,6 +1077,10 @@ namespace TransferData
             switch (calendar)
             {
                 case "H":
+                    // Mono's culture data lists only UmAlQura for ar-sa: a culture that lists the
+                    // HijriCalendar stands in where the asked one does not.
+                    if (Array.FindIndex(new CultureInfo(culture, false).OptionalCalendars, c => c is HijriCalendar) < 0)
+                        dateTimeFormatInfo = new CultureInfo(Array.Find(CultureInfo.GetCultures(CultureTypes.AllCultures), c => Array.FindIndex(c.OptionalCalendars, o => o is HijriCalendar) >= 0).Name, false).DateTimeFormat;
                     dateTimeFormatInfo.Calendar = new HijriCalendar();
                     break;
                 case "G":
@@ -1118,7 +1123,7 @@ namespace TransferData
         {
             // The date in the file name uses the current local date, so entries written after
             // midnight go to the next day's file.
-            string createErrorFile = "Error\\Error" + DateTime.Now.ToString("yyyy-MM-dd") + ".txt";
+            string createErrorFile = "\\Error\\Error" + DateTime.Now.ToString("yyyy-MM-dd") + ".txt";
             if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + createErrorFile))
             {
                 StreamWriter sw = File.CreateText(AppDomain.CurrentDomain.BaseDirectory + createErrorFile);
@@ -1215,7 +1220,7 @@ namespace TransferData
         {
             try
             {
-                string createDbScriptFilePath = AppDomain.CurrentDomain.BaseDirectory + "DBScript\\Script.txt";
+                string createDbScriptFilePath = AppDomain.CurrentDomain.BaseDirectory + "\\DBScript\\Script.txt";
                 // ReadAllText throws when the file is missing. This is caught below, and the
                 // method does nothing.
                 if (File.ReadAllText(createDbScriptFilePath).Length>0)

@@ -1,0 +1,12 @@
+namespace DAL.DestinationTransfer
+{
+    using System;
+    
+    public partial class GeneralType
+    {
+        public byte GeneralTypeCode { get; set; }
+        public string Name { get; set; }
+        public string Arabic_Name { get; set; }
+        public Nullable<int> ManagerCode { get; set; }
+    }
+}

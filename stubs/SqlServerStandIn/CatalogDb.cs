@@ -1,0 +1,143 @@
+// Stand-in for SQL Server, used because no SQL Server can be had here.
+// One catalog (database) = one SQLite file; runs rewritten T-SQL on it and hands back plain results.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Mono.Data.Sqlite;
+
+namespace SqlServerStandIn
+{
+    /// <summary>What one statement gave: rows (Names != null), a row count, or an error.</summary>
+    public sealed class StatementResult
+    {
+        public byte Command;
+        public long Count = -1;
+        public List<string> Names, DeclaredTypes;
+        public List<object[]> Rows;
+        public Exception Error;
+    }
+
+    public sealed class CatalogDb : IDisposable
+    {
+        /// <summary>The one text form of dates, for parameters, GETDATE() and reading back.</summary>
+        public const string DateFormat = "yyyy-MM-dd HH:mm:ss.fff";
+        readonly SqliteConnection connection;
+        public string Catalog { get; }
+        public bool InTransaction { get; private set; }
+
+        public CatalogDb(string dataFolder, string catalog)
+        {
+            Catalog = catalog;
+            string file = System.IO.Path.Combine(dataFolder, SafeName(catalog) + ".db");
+            // Journal Mode in the connection string: Open() itself sets it, and switching modes needs the file to itself.
+            connection = new SqliteConnection("Data Source=" + file + ";Journal Mode=WAL;Default Timeout=30");
+            connection.Open();
+            Run("PRAGMA busy_timeout = 30000");
+            Run("PRAGMA foreign_keys = ON");
+        }
+
+        public static string SafeName(string catalog) =>
+            new string(catalog.Select(c => char.IsLetterOrDigit(c) || c == '_' || c == '-' ? c : '_').ToArray());
+
+        void Run(string sql) { using (var cmd = new SqliteCommand(sql, connection)) cmd.ExecuteNonQuery(); }
+
+        public void Begin() { Run("BEGIN IMMEDIATE"); InTransaction = true; }
+        public void Commit() { Run("COMMIT"); InTransaction = false; }
+        public void Rollback() { InTransaction = false; Run("ROLLBACK"); }
+
+        /// <summary>Runs one T-SQL batch; yields one result a statement and stops after the first error.</summary>
+        public IEnumerable<StatementResult> Execute(string tsql, IDictionary<string, object> parameters)
+        {
+            List<Statement> statements;
+            StatementResult failed = null;
+            try { statements = SqlRewriter.Rewrite(tsql); }
+            catch (Exception e) { statements = new List<Statement>(); failed = new StatementResult { Error = e }; }
+            if (failed != null) { yield return failed; yield break; }
+            foreach (var statement in statements)
+            {
+                var result = Execute(statement, parameters);
+                yield return result;
+                if (result.Error != null) yield break;
+            }
+        }
+
+        StatementResult Execute(Statement statement, IDictionary<string, object> parameters)
+        {
+            var result = new StatementResult { Command = statement.Command };
+            ErrorMap.Log(statement.Sql);
+            try
+            {
+                using (var cmd = new SqliteCommand(statement.Sql, connection))
+                {
+                    foreach (string name in statement.Parameters)
+                    {
+                        object value = null;
+                        if (parameters != null)
+                            value = parameters.FirstOrDefault(p => string.Equals(p.Key, name, StringComparison.OrdinalIgnoreCase)).Value;
+                        cmd.Parameters.Add(new SqliteParameter(name, ToSqlite(value)));
+                    }
+                    using (var reader = cmd.ExecuteReader())
+                    {
+                        if (reader.FieldCount > 0)
+                        {
+                            result.Names = Enumerable.Range(0, reader.FieldCount).Select(reader.GetName).ToList();
+                            result.DeclaredTypes = Enumerable.Range(0, reader.FieldCount).Select(i => reader.GetDataTypeName(i) ?? "").ToList();
+                            result.Rows = new List<object[]>();
+                            while (reader.Read())
+                            {
+                                var row = new object[reader.FieldCount];
+                                for (int i = 0; i < row.Length; i++) row[i] = ReadRaw(reader, i, result.DeclaredTypes[i]);
+                                result.Rows.Add(row);
+                            }
+                            result.Count = result.Rows.Count;
+                        }
+                        else result.Count = reader.RecordsAffected;
+                    }
+                }
+                string word = statement.Sql.TrimStart().Split(' ', '\t', '\r', '\n')[0].ToUpperInvariant();
+                if (word == "BEGIN") InTransaction = true;
+                else if (word == "COMMIT" || word == "ROLLBACK" || word == "END") InTransaction = false;
+            }
+            catch (Exception e) { result.Error = e; }
+            return result;
+        }
+
+        /// <summary>The stored value as SQLite holds it (text for dates and guids), not as Mono.Data.Sqlite would convert it.</summary>
+        static object ReadRaw(SqliteDataReader reader, int i, string declared)
+        {
+            if (reader.IsDBNull(i)) return null;
+            if (declared.Length == 0) return reader.GetValue(i);
+            string d = declared.ToLowerInvariant();
+            if (new[] { "char", "text", "date", "time", "unique", "xml", "clob" }.Any(d.Contains))
+                try { return reader.GetString(i); } catch (InvalidCastException) { }
+            try { return reader.GetValue(i); }
+            catch (FormatException) { return reader.GetString(i); }
+        }
+
+        /// <summary>Parameter values as stored: dates as text in DateFormat, bools as 0/1, guids as text.</summary>
+        public static object ToSqlite(object value)
+        {
+            switch (value)
+            {
+                case null: return DBNull.Value;
+                case DBNull _: return DBNull.Value;
+                case DateTime d: return d.ToString(DateFormat, CultureInfo.InvariantCulture);
+                case DateTimeOffset o: return o.LocalDateTime.ToString(DateFormat, CultureInfo.InvariantCulture);
+                case TimeSpan t: return t.ToString(@"hh\:mm\:ss", CultureInfo.InvariantCulture);
+                case bool b: return b ? 1L : 0L;
+                case decimal m: return (double)m;
+                case float f: return (double)f;
+                case Guid g: return g.ToString().ToUpperInvariant();
+                case byte _: case short _: case int _: case long _: return Convert.ToInt64(value);
+                default: return value;
+            }
+        }
+
+        public void Dispose()
+        {
+            try { if (InTransaction) Rollback(); } catch (Exception) { }
+            connection.Dispose();
+        }
+    }
+}

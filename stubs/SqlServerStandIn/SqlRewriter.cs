@@ -1,0 +1,323 @@
+// Stand-in for SQL Server, used because no SQL Server can be had here.
+// Rewrites the T-SQL the program sends into SQLite statements. String literals are masked first,
+// so every rule below only ever sees code. Add new rewrites to TextRules or Functions.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace SqlServerStandIn
+{
+    /// <summary>One SQLite statement made from T-SQL.</summary>
+    public sealed class Statement
+    {
+        public string Sql;
+        public byte Command;                 // TDS DONE command code: 0xC1 select, 0xC3 insert, 0xC4 delete, 0xC5 update
+        public List<string> Parameters;      // @names as written in Sql
+        public override string ToString() => Sql;
+    }
+
+    public static class SqlRewriter
+    {
+        const RegexOptions Opt = RegexOptions.IgnoreCase | RegexOptions.CultureInvariant;
+        const string Now = "strftime('%Y-%m-%d %H:%M:%f','now','localtime')";
+        const string DateFormat = "'%Y-%m-%d %H:%M:%f'";
+        static readonly string SqlTypes = "bigint|int|smallint|tinyint|bit|decimal|numeric|money|smallmoney|float|real|datetime|datetime2|date|time|smalldatetime|datetimeoffset|nvarchar|varchar|nchar|char|ntext|text|uniqueidentifier|varbinary|binary|image|xml";
+
+        /// <summary>Statements that SQLite has no use for: dropped, answered with a bare DONE.</summary>
+        static readonly Regex Dropped = new Regex(@"^(SET\s+(IDENTITY_INSERT|NOCOUNT|ANSI_\w+|QUOTED_IDENTIFIER|XACT_ABORT|ARITHABORT|CONCAT_NULL_YIELDS_NULL|NUMERIC_ROUNDABORT|DATEFORMAT|DATEFIRST|LANGUAGE|DEADLOCK_PRIORITY|LOCK_TIMEOUT|TEXTSIZE|TRANSACTION\s+ISOLATION)\b|USE\b|PRINT\b|GO$)", Opt);
+
+        /// <summary>Plain regex rewrites, applied in order to each statement (literals masked as \u0001n\u0002).</summary>
+        static readonly List<(Regex Pattern, string Replacement)> TextRules = new List<(string, string)>
+        {
+            (@"\[dbo\]\.|(?<![\w\]])dbo\.", ""),
+            (@"@@IDENTITY\b", "last_insert_rowid()"),
+            (@"@@ROWCOUNT\b", "changes()"),
+            (@"\bCURRENT_TIMESTAMP\b", Now),
+            (@"\bWITH\s*\(\s*NOLOCK\s*\)", ""),
+            (@"^INSERT\s+(?!INTO\b)", "INSERT INTO "),
+            (@"^DELETE\s+(?!FROM\b)", "DELETE FROM "),
+            (@"^BEGIN\s+TRAN(SACTION)?\b.*$", "BEGIN IMMEDIATE"),
+            (@"^COMMIT(\s+TRAN(SACTION)?)?\b.*$", "COMMIT"),
+            (@"^ROLLBACK(\s+TRAN(SACTION)?)?\b.*$", "ROLLBACK"),
+            (@"\bOFFSET\s+(\S+)\s+ROWS\s+FETCH\s+NEXT\s+(\S+)\s+ROWS\s+ONLY\b", "LIMIT $2 OFFSET $1"),
+            // string concatenation next to a literal: + -> ||
+            (@"(\u0001\d+\u0002)\s*\+", "$1 ||"),
+            (@"\+\s*(\u0001\d+\u0002)", "|| $1"),
+            // DDL
+            (@"(?<type>\[?\w+\]?(\s*\(\s*\d+\s*(,\s*\d+\s*)?\))?)\s+IDENTITY\b\s*(\(\s*-?\d+\s*,\s*-?\d+\s*\))?(?<null>(\s+(NOT\s+)?NULL)?)(\s+(CONSTRAINT\s+\S+\s+)?PRIMARY\s+KEY(\s+(NON)?CLUSTERED)?)?",
+                "INTEGER PRIMARY KEY AUTOINCREMENT${null}"),
+            (@"\bCOLLATE\s+\w+", ""),
+            (@"\bTEXTIMAGE_ON\s+\[?\w+\]?|\bON\s+\[PRIMARY\]", ""),
+            (@"\bWITH\s*\(\s*(PAD_INDEX|STATISTICS_NORECOMPUTE|IGNORE_DUP_KEY|ALLOW_ROW_LOCKS|ALLOW_PAGE_LOCKS|FILLFACTOR|OPTIMIZE_FOR_SEQUENTIAL_KEY|DATA_COMPRESSION)[^)]*\)", ""),
+            (@"\b(NON)?CLUSTERED\b", ""),
+            (@"\(\s*MAX\s*\)", "(2147483647)"),
+            (@"(?<=[\]\w]\s+)\[(" + SqlTypes + @")\]", "$1"),
+        }.Select(r => (new Regex(r.Item1, Opt), r.Item2)).ToList();
+
+        /// <summary>Function rewrites: name -> (arguments already rewritten) -> SQLite expression.</summary>
+        static readonly Dictionary<string, Func<List<string>, string>> Functions = new Dictionary<string, Func<List<string>, string>>(StringComparer.OrdinalIgnoreCase)
+        {
+            ["ISNULL"] = a => $"IFNULL({a[0]}, {a[1]})",
+            ["LEN"] = a => $"LENGTH(RTRIM({a[0]}))",
+            ["GETDATE"] = a => Now,
+            ["SYSDATETIME"] = a => Now,
+            ["GETUTCDATE"] = a => $"strftime({DateFormat},'now')",
+            ["SCOPE_IDENTITY"] = a => "last_insert_rowid()",
+            ["CAST"] = a => { var m = Regex.Match(a[0], @"^(?<x>.*)\s+AS\s+(?<t>[\w\[\]]+(\s*\([^)]*\))?)\s*$", Opt | RegexOptions.Singleline);
+                              return m.Success ? CastTo(m.Groups["x"].Value, m.Groups["t"].Value) : $"CAST({a[0]})"; },
+            ["CONVERT"] = a => CastTo(a[1], a[0]),
+            ["YEAR"] = a => $"CAST(strftime('%Y', {a[0]}) AS INTEGER)",
+            ["MONTH"] = a => $"CAST(strftime('%m', {a[0]}) AS INTEGER)",
+            ["DAY"] = a => $"CAST(strftime('%d', {a[0]}) AS INTEGER)",
+            ["DATEADD"] = a => $"strftime({DateFormat}, {a[2]}, ({a[1]}) || ' {DatePart(a[0])}')",
+            ["DATEDIFF"] = a => DateDiff(DatePart(a[0]), a[1], a[2]),
+            ["CHARINDEX"] = a => $"INSTR({a[1]}, {a[0]})",
+            ["SUBSTRING"] = a => $"SUBSTR({string.Join(", ", a)})",
+            ["NEWID"] = a => "(SELECT upper(substr(h,1,8)||'-'||substr(h,9,4)||'-'||substr(h,13,4)||'-'||substr(h,17,4)||'-'||substr(h,21)) FROM (SELECT hex(randomblob(16)) AS h))",
+        };
+
+        static string CastTo(string x, string type)
+        {
+            string t = type.Trim().Trim('[', ']').ToLowerInvariant();
+            string baseType = Regex.Match(t, @"^\w+").Value;
+            switch (baseType)
+            {
+                case "datetime": case "datetime2": case "smalldatetime": case "datetimeoffset":
+                    return $"strftime({DateFormat}, {x})";
+                case "date": return $"strftime('%Y-%m-%d 00:00:00.000', {x})";
+                case "int": case "bigint": case "smallint": case "tinyint": case "bit": return $"CAST({x} AS INTEGER)";
+                case "float": case "real": return $"CAST({x} AS REAL)";
+                case "decimal": case "numeric": case "money": case "smallmoney": return $"CAST({x} AS NUMERIC)";
+                case "uniqueidentifier": return x;
+                default: return $"CAST({x} AS TEXT)";
+            }
+        }
+
+        static string DatePart(string part)
+        {
+            switch (part.Trim().ToLowerInvariant())
+            {
+                case "year": case "yy": case "yyyy": return "years";
+                case "month": case "mm": case "m": return "months";
+                case "hour": case "hh": return "hours";
+                case "minute": case "mi": case "n": return "minutes";
+                case "second": case "ss": case "s": return "seconds";
+                default: return "days";
+            }
+        }
+
+        static string DateDiff(string unit, string a, string b)
+        {
+            switch (unit)
+            {
+                case "years": return $"(CAST(strftime('%Y',{b}) AS INTEGER) - CAST(strftime('%Y',{a}) AS INTEGER))";
+                case "months": return $"((CAST(strftime('%Y',{b}) AS INTEGER) - CAST(strftime('%Y',{a}) AS INTEGER)) * 12 + CAST(strftime('%m',{b}) AS INTEGER) - CAST(strftime('%m',{a}) AS INTEGER))";
+                case "hours": return $"CAST(round((julianday({b}) - julianday({a})) * 24) AS INTEGER)";
+                case "minutes": return $"CAST(round((julianday({b}) - julianday({a})) * 1440) AS INTEGER)";
+                case "seconds": return $"CAST(round((julianday({b}) - julianday({a})) * 86400) AS INTEGER)";
+                default: return $"CAST(julianday(date({b})) - julianday(date({a})) AS INTEGER)";
+            }
+        }
+
+        static readonly Regex FunctionCall = new Regex(@"(?<![\w.\[@])(?<name>[A-Za-z_]+)\s*\(", Opt);
+        static readonly Regex TopClause = new Regex(@"\bSELECT(?<distinct>\s+DISTINCT)?\s+TOP\s*(\(\s*(?<n>[^()]+?)\s*\)|(?<n>\d+|@\w+))(\s+PERCENT)?", Opt);
+        static readonly Regex TablePrimaryKey = new Regex(@",\s*(CONSTRAINT\s+\S+\s+)?PRIMARY\s+KEY\s*((NON)?CLUSTERED\s*)?\([^)]*\)", Opt);
+        static readonly Regex ParameterName = new Regex(@"(?<![@\w])@\w+", Opt);
+        static readonly Regex WordAfter = new Regex(@"\G\s*(\w+)");
+        static readonly Regex Literal = new Regex(@"\u0001(\d+)\u0002");
+        static readonly string[] StatementWords = { "SELECT", "INSERT", "UPDATE", "DELETE", "CREATE", "DROP", "ALTER", "SET", "DECLARE", "EXEC", "EXECUTE", "TRUNCATE", "USE", "PRINT", "BEGIN", "COMMIT", "ROLLBACK", "WITH", "MERGE" };
+
+        /// <summary>Turns one T-SQL batch into SQLite statements (dropped statements are left out).</summary>
+        public static List<Statement> Rewrite(string tsql)
+        {
+            var literals = new List<string>();
+            string masked = Mask(tsql, literals);
+            var result = new List<Statement>();
+            foreach (string raw in Split(masked))
+            {
+                string s = raw.Trim();
+                if (s.Length == 0 || Dropped.IsMatch(s)) continue;
+                bool identity = false;
+                foreach (var (pattern, replacement) in TextRules)
+                {
+                    if (replacement.StartsWith("INTEGER PRIMARY KEY") && pattern.IsMatch(s)) identity = true;
+                    s = pattern.Replace(s, replacement);
+                }
+                if (identity && Regex.IsMatch(s, @"^CREATE\s+TABLE", Opt)) s = TablePrimaryKey.Replace(s, "");
+                s = RewriteFunctions(s);
+                s = RewriteTop(s);
+                var names = ParameterName.Matches(s).Cast<Match>().Select(m => m.Value).Distinct(StringComparer.OrdinalIgnoreCase).ToList();
+                string sql = Literal.Replace(s, m => literals[int.Parse(m.Groups[1].Value)]);
+                result.Add(new Statement { Sql = sql, Command = CommandOf(sql), Parameters = names });
+            }
+            return result;
+        }
+
+        static byte CommandOf(string sql)
+        {
+            string word = Regex.Match(sql, @"^\w+").Value.ToUpperInvariant();
+            switch (word)
+            {
+                case "SELECT": case "WITH": case "VALUES": return 0xC1;
+                case "INSERT": return 0xC3;
+                case "DELETE": return 0xC4;
+                case "UPDATE": return 0xC5;
+                default: return 0;
+            }
+        }
+
+        /// <summary>Removes comments, drops the N of N'..', and swaps each literal for \u0001index\u0002.</summary>
+        static string Mask(string sql, List<string> literals)
+        {
+            var sb = new StringBuilder(sql.Length);
+            for (int i = 0; i < sql.Length; i++)
+            {
+                char c = sql[i];
+                if (c == '-' && i + 1 < sql.Length && sql[i + 1] == '-')
+                {
+                    while (i < sql.Length && sql[i] != '\n') i++;
+                    sb.Append('\n');
+                }
+                else if (c == '/' && i + 1 < sql.Length && sql[i + 1] == '*')
+                {
+                    int end = sql.IndexOf("*/", i + 2, StringComparison.Ordinal);
+                    i = end < 0 ? sql.Length : end + 1;
+                    sb.Append(' ');
+                }
+                else if (c == '\'')
+                {
+                    int j = i + 1;
+                    while (j < sql.Length && !(sql[j] == '\'' && (j + 1 >= sql.Length || sql[j + 1] != '\''))) j += sql[j] == '\'' ? 2 : 1;
+                    if (sb.Length > 0 && (sb[sb.Length - 1] == 'N' || sb[sb.Length - 1] == 'n')
+                        && (sb.Length == 1 || !char.IsLetterOrDigit(sb[sb.Length - 2]) && sb[sb.Length - 2] != '_'))
+                        sb.Length--;
+                    literals.Add(sql.Substring(i, Math.Min(j, sql.Length - 1) - i + 1));
+                    sb.Append('\u0001').Append(literals.Count - 1).Append('\u0002');
+                    i = j;
+                }
+                else if (c == '[')
+                {
+                    int end = sql.IndexOf(']', i);
+                    if (end < 0) end = sql.Length - 1;
+                    sb.Append(sql, i, end - i + 1);
+                    i = end;
+                }
+                else sb.Append(c);
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>Cuts at ';' and at a newline before a statement keyword, both at bracket depth 0.</summary>
+        static IEnumerable<string> Split(string s)
+        {
+            int depth = 0, start = 0;
+            for (int i = 0; i < s.Length; i++)
+            {
+                char c = s[i];
+                if (c == '[') { int e = s.IndexOf(']', i); i = e < 0 ? s.Length : e; continue; }
+                if (c == '(') depth++;
+                else if (c == ')') depth--;
+                else if (c == ';' && depth <= 0) { yield return s.Substring(start, i - start); start = i + 1; depth = 0; }
+                else if (c == '\n' && depth <= 0)
+                {
+                    string current = s.Substring(start, i - start).Trim();
+                    string next = WordAfter.Match(s, i).Groups[1].Value.ToUpperInvariant();
+                    if (current.Length > 0 && StatementWords.Contains(next) && StartsNewStatement(current, next))
+                    { yield return s.Substring(start, i - start); start = i + 1; }
+                }
+            }
+            yield return s.Substring(start);
+        }
+
+        static bool StartsNewStatement(string current, string next)
+        {
+            string first = Regex.Match(current, @"^\w+").Value.ToUpperInvariant();
+            string last = Regex.Match(current, @"(\w+)\W*$").Groups[1].Value.ToUpperInvariant();
+            if (last == "UNION" || last == "ALL" || last == "EXCEPT" || last == "INTERSECT" || last == "AS") return false;
+            if (next == "SELECT" && first == "INSERT" && !Regex.IsMatch(current, @"\bVALUES\b", Opt)) return false;
+            if (next == "SET" && first == "UPDATE" && !Regex.IsMatch(current, @"\bSET\b", Opt)) return false;
+            if (first == "WITH" && (next == "SELECT" || next == "INSERT" || next == "UPDATE" || next == "DELETE"))
+                return Regex.IsMatch(StripParens(current), @"\b(SELECT|INSERT|UPDATE|DELETE)\b", Opt);
+            return true;
+        }
+
+        static string StripParens(string s)
+        {
+            var sb = new StringBuilder(); int depth = 0;
+            foreach (char c in s) { if (c == '(') depth++; else if (c == ')') depth--; else if (depth == 0) sb.Append(c); }
+            return sb.ToString();
+        }
+
+        static int MatchingParen(string s, int open)
+        {
+            int depth = 0;
+            for (int i = open; i < s.Length; i++)
+            {
+                if (s[i] == '(') depth++;
+                else if (s[i] == ')' && --depth == 0) return i;
+            }
+            return -1;
+        }
+
+        static List<string> SplitArgs(string s)
+        {
+            var args = new List<string>(); int depth = 0, start = 0;
+            for (int i = 0; i < s.Length; i++)
+            {
+                if (s[i] == '(') depth++;
+                else if (s[i] == ')') depth--;
+                else if (s[i] == ',' && depth == 0) { args.Add(s.Substring(start, i - start).Trim()); start = i + 1; }
+            }
+            args.Add(s.Substring(start).Trim());
+            return args;
+        }
+
+        static string RewriteFunctions(string s)
+        {
+            var sb = new StringBuilder(); int pos = 0;
+            for (var m = FunctionCall.Match(s); m.Success; m = FunctionCall.Match(s, Math.Max(pos, m.Index + 1)))
+            {
+                if (m.Index < pos || !Functions.TryGetValue(m.Groups["name"].Value, out var rule)) continue;
+                int open = m.Index + m.Length - 1, close = MatchingParen(s, open);
+                if (close < 0) continue;
+                string inner = s.Substring(open + 1, close - open - 1);
+                var args = inner.Trim().Length == 0 ? new List<string>() : SplitArgs(inner).Select(RewriteFunctions).ToList();
+                sb.Append(s, pos, m.Index - pos).Append(rule(args));
+                pos = close + 1;
+            }
+            return sb.Append(s.Substring(pos)).ToString();
+        }
+
+        /// <summary>SELECT [DISTINCT] TOP n ... -> SELECT ... LIMIT n at the end of the enclosing query.</summary>
+        static string RewriteTop(string s)
+        {
+            for (var m = TopClause.Match(s); m.Success; m = TopClause.Match(s))
+            {
+                int depth = 0, end = s.Length;
+                for (int i = m.Index + m.Length; i < s.Length; i++)
+                {
+                    if (s[i] == '(') depth++;
+                    else if (s[i] == ')' && --depth < 0) { end = i; break; }
+                }
+                string limit = " LIMIT " + m.Groups["n"].Value;
+                s = s.Substring(0, end) + limit + s.Substring(end);
+                s = s.Substring(0, m.Index) + "SELECT" + m.Groups["distinct"].Value + s.Substring(m.Index + m.Length);
+            }
+            return s;
+        }
+
+        /// <summary>Splits a script into batches at lines holding only GO.</summary>
+        public static IEnumerable<string> SplitBatches(string script)
+        {
+            var batch = new StringBuilder();
+            foreach (string line in script.Replace("\r\n", "\n").Split('\n'))
+            {
+                if (Regex.IsMatch(line, @"^\s*GO\s*$", Opt)) { yield return batch.ToString(); batch.Clear(); }
+                else batch.Append(line).Append('\n');
+            }
+            if (batch.ToString().Trim().Length > 0) yield return batch.ToString();
+        }
+    }
+}
