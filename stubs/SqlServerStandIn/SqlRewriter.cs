@@ -49,11 +49,12 @@ namespace SqlServerStandIn
             (@"(?<type>\[?\w+\]?(\s*\(\s*\d+\s*(,\s*\d+\s*)?\))?)\s+IDENTITY\b\s*(\(\s*-?\d+\s*,\s*-?\d+\s*\))?(?<null>(\s+(NOT\s+)?NULL)?)(\s+(CONSTRAINT\s+\S+\s+)?PRIMARY\s+KEY(\s+(NON)?CLUSTERED)?)?",
                 "INTEGER PRIMARY KEY AUTOINCREMENT${null}"),
             (@"\bCOLLATE\s+\w+", ""),
-            (@"\bTEXTIMAGE_ON\s+\[?\w+\]?|\bON\s+\[PRIMARY\]", ""),
+            (@"\bTEXTIMAGE_ON\s+\[?\w+\]?|\bON\s*\[PRIMARY\]", ""),
             (@"\bWITH\s*\(\s*(PAD_INDEX|STATISTICS_NORECOMPUTE|IGNORE_DUP_KEY|ALLOW_ROW_LOCKS|ALLOW_PAGE_LOCKS|FILLFACTOR|OPTIMIZE_FOR_SEQUENTIAL_KEY|DATA_COMPRESSION)[^)]*\)", ""),
             (@"\b(NON)?CLUSTERED\b", ""),
             (@"\(\s*MAX\s*\)", "(2147483647)"),
-            (@"(?<=[\]\w]\s+)\[(" + SqlTypes + @")\]", "$1"),
+            // the type may follow the bracketed name without a space: [Period][tinyint]
+            (@"(?<=[\]\w]\s*)\[(" + SqlTypes + @")\]", "$1"),
         }.Select(r => (new Regex(r.Item1, Opt), r.Item2)).ToList();
 
         /// <summary>Function rewrites: name -> (arguments already rewritten) -> SQLite expression.</summary>
@@ -123,7 +124,7 @@ namespace SqlServerStandIn
 
         static readonly Regex FunctionCall = new Regex(@"(?<![\w.\[@])(?<name>[A-Za-z_]+)\s*\(", Opt);
         static readonly Regex TopClause = new Regex(@"\bSELECT(?<distinct>\s+DISTINCT)?\s+TOP\s*(\(\s*(?<n>[^()]+?)\s*\)|(?<n>\d+|@\w+))(\s+PERCENT)?", Opt);
-        static readonly Regex TablePrimaryKey = new Regex(@",\s*(CONSTRAINT\s+\S+\s+)?PRIMARY\s+KEY\s*((NON)?CLUSTERED\s*)?\([^)]*\)", Opt);
+        static readonly Regex TablePrimaryKey = new Regex(@",\s*(CONSTRAINT\s*(\[[^\]]*\]|\S+)\s*)?PRIMARY\s+KEY\s*((NON)?CLUSTERED\s*)?\([^)]*\)", Opt);
         static readonly Regex ParameterName = new Regex(@"(?<![@\w])@\w+", Opt);
         static readonly Regex WordAfter = new Regex(@"\G\s*(\w+)");
         static readonly Regex Literal = new Regex(@"\u0001(\d+)\u0002");
