@@ -35,10 +35,15 @@ namespace TransferData.Tests
             }
             var repository = new TransferBasicDataRepositry(databases.Source, databases.Destination);
 
-            repository.BasiData();
-            using (var source = databases.OpenSource())
-                source.Execute("UPDATE Closing SET CloseDate = @CloseDate WHERE Period = 11", new { CloseDate = new DateTime(2026, 12, 1) });
-            repository.BasiData();
+            string errors = DatabaseFixture.ErrorsLoggedDuring(() =>
+            {
+                repository.BasiData();
+                using (var source = databases.OpenSource())
+                    source.Execute("UPDATE Closing SET CloseDate = @CloseDate WHERE Period = 11", new { CloseDate = new DateTime(2026, 12, 1) });
+                repository.BasiData();
+            });
+
+            Assert.DoesNotContain("ClosingTransfer", errors);
 
             using (var destination = databases.OpenDestination())
             {

@@ -50,6 +50,23 @@ namespace TransferData.Tests
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DBScript", file);
         }
 
+        /// <summary>
+        /// What the repository wrote to today's Error\ file while the action ran (the tests of
+        /// this collection run one at a time).
+        /// </summary>
+        public static string ErrorsLoggedDuring(Action action)
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Error", "Error" + DateTime.Now.ToString("yyyy-MM-dd") + ".txt");
+            long before = File.Exists(file) ? new FileInfo(file).Length : 0;
+            action();
+            if (!File.Exists(file)) return "";
+            using (var stream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            {
+                stream.Seek(before, SeekOrigin.Begin);
+                return new StreamReader(stream).ReadToEnd();
+            }
+        }
+
         public void Dispose()
         {
             _server.Stop();
