@@ -335,7 +335,7 @@ namespace BLL.TransferData
             try
             {
           List<CostCenterChartTransfer> allData;
-                using (IDbConnection conn = new SqlConnection(SourceConnection))
+                using (IDbConnection conn = new SqlConnection(sourceConnection))
                 {
                     // Cost centres keep the same CostCenterId in source and destination; no key
                     // translation is done.
@@ -375,7 +375,7 @@ namespace BLL.TransferData
             try
             {
            List<ChartOfAccountsTransfer> allData;
-                using (IDbConnection conn = new SqlConnection(SourceConnection))
+                using (IDbConnection conn = new SqlConnection(sourceConnection))
                 {
                     allData = conn.Query<ChartOfAccountsTransfer>("SELECT  * from ChartOfAccounts ").ToList();
                 }

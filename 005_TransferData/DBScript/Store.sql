@@ -1,5 +1,26 @@
 -- Store (inventory) database schema: the tables InventoryTransfer reads.
 
+CREATE TABLE [dbo].[ChartOfAccounts] (
+    [AccountCode] NVARCHAR(50) NOT NULL PRIMARY KEY,
+    [CostCenterCode] NVARCHAR(50) NULL,
+    [Name] NVARCHAR(250) NULL,
+    [Arabic_Name] NVARCHAR(250) NULL,
+    [MyFather] NVARCHAR(250) NULL,
+    [Account_Type] TINYINT NULL,
+    [CostCenterType] INT NULL,
+    [Closed] BIT NULL
+)
+GO
+CREATE TABLE [dbo].[ChartOfCostCenters] (
+    [CostCenterId] INT NOT NULL PRIMARY KEY,
+    [CostCenterCode] NVARCHAR(50) NULL,
+    [Name] NVARCHAR(250) NULL,
+    [Arabic_Name] NVARCHAR(250) NULL,
+    [MyFather] NVARCHAR(250) NULL,
+    [CostCenterLevel] INT NULL,
+    [Closed] BIT NULL
+)
+GO
 CREATE TABLE [dbo].[ScnItemCategories] (
     [CategoryCode] NVARCHAR(50) NULL,
     [Name] NVARCHAR(250) NULL,
