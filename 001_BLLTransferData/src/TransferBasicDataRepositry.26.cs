@@ -54,8 +54,8 @@ namespace BLL.TransferData
         /// Copies TimeSheet rows changed on or after getDate's day from the source to the
         /// destination, matched on EmployeeCode, PYear and Period. A row holds one period and its
         /// day columns [01] to [31], the same columns LeaveTransactionTransferToTimeSheet writes.
-        /// An updated row takes every day column from the source, so a leave abbreviation written
-        /// into it earlier in the same run is replaced until the source row stops changing.
+        /// An updated row takes the day columns the source has filled and keeps the others, so
+        /// the leave abbreviations written into it before (TimeAttendance runs that first) stay.
         /// </summary>
         private void TimeSheetTransfer()
         {
@@ -73,7 +73,7 @@ namespace BLL.TransferData
                 }
                 // The parameter of column [01] is @Day01, and so on, because a parameter name
                 // starting with a digit is not safe.
-                string setDays = string.Join(",", days.Select(d => "[" + d + "]=@Day" + d));
+                string setDays = string.Join(",", days.Select(d => "[" + d + "]=ISNULL(@Day" + d + ",[" + d + "])"));
                 string insertColumns = string.Join(",", days.Select(d => "[" + d + "]"));
                 string insertValues = string.Join(",", days.Select(d => "@Day" + d));
                 using (IDbConnection destDB = new SqlConnection(DestinationConnection))
