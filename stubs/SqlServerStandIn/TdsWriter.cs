@@ -146,6 +146,7 @@ namespace SqlServerStandIn
                     return new ColumnType { Type = Tds.DecimalN, Size = 17, Precision = (byte)(args.Count > 0 ? args[0] : 18), Scale = (byte)(args.Count > 1 ? args[1] : 0) };
                 case "datetime": case "smalldatetime": case "date": return new ColumnType { Type = Tds.DateTimeN, Size = 8 };
                 case "datetime2": case "datetimeoffset": return new ColumnType { Type = Tds.DateTime2N, Scale = 7 };
+                case "time": return new ColumnType { Type = Tds.TimeN, Scale = 7 };
                 case "uniqueidentifier": return new ColumnType { Type = Tds.Guid, Size = 16 };
                 case "varbinary": case "binary": case "image": case "blob": case "timestamp": case "rowversion":
                     return new ColumnType { Type = Tds.BigVarBinary, Plp = (args.Count > 0 && args[0] > 8000) || present.Any(v => v is byte[] b && b.Length > 8000) };
@@ -160,7 +161,7 @@ namespace SqlServerStandIn
             switch (t.Type)
             {
                 case Tds.DecimalN: Byte(t.Size); Byte(t.Precision); Byte(t.Scale); break;
-                case Tds.DateTime2N: Byte(t.Scale); break;
+                case Tds.DateTime2N: case Tds.TimeN: Byte(t.Scale); break;
                 case Tds.NVarChar: UShort(t.Plp ? 0xFFFF : 8000); Bytes(Tds.Collation); break;
                 case Tds.BigVarBinary: UShort(t.Plp ? 0xFFFF : 8000); break;
                 default: Byte(t.Size); break;
@@ -208,6 +209,11 @@ namespace SqlServerStandIn
                     Byte(8);
                     for (int i = 0; i < 5; i++) Byte((byte)(time >> (8 * i)));
                     for (int i = 0; i < 3; i++) Byte((byte)(date >> (8 * i)));
+                    break;
+                case Tds.TimeN:
+                    long timeTicks = (v is TimeSpan span ? span : TimeSpan.Parse(Text(v), inv)).Ticks;
+                    Byte(5);
+                    for (int i = 0; i < 5; i++) Byte((byte)(timeTicks >> (8 * i)));
                     break;
                 case Tds.Guid:
                     Guid g = v is Guid gv ? gv : v is byte[] gb ? new Guid(gb) : Guid.Parse(Text(v));
