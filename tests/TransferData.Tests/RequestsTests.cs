@@ -34,13 +34,13 @@ namespace TransferData.Tests
             }
         }
 
-        private static void SeedVacation(Databases databases, int unitNumber, bool? showVacationTime)
+        private static void SeedVacation(Databases databases, int unitNumber)
         {
             using (var portal = databases.OpenDestination())
             {
                 long id = portal.QuerySingle<long>(@"INSERT INTO WF_VacationRequest (EmployeeId, VacationTypeId, FromDate, ToDate, DaysCount, EffectDaysCount, Comment, AddBy, AddDate, DepartmentApproval, HRApproval, MainType, UnitNumber, ShowVacationTime, PYear, Period)
-                    VALUES (7, 1, @From, @To, 2, 2, 'trip', 1, @Added, 1, 0, 0, @Unit, @Show, @Year, @Period); SELECT CAST(SCOPE_IDENTITY() AS BIGINT)",
-                    new { From = Day.AddDays(unitNumber * 10), To = Day.AddDays(unitNumber * 10 + 1), Added = DateTime.Now, Unit = (double)unitNumber, Show = showVacationTime, Year = Day.Year, Period = Day.Month });
+                    VALUES (7, 1, @From, @To, 2, 2, 'trip', 1, @Added, 1, 0, 0, @Unit, 0, @Year, @Period); SELECT CAST(SCOPE_IDENTITY() AS BIGINT)",
+                    new { From = Day.AddDays(unitNumber * 10), To = Day.AddDays(unitNumber * 10 + 1), Added = DateTime.Now, Unit = (double)unitNumber, Year = Day.Year, Period = Day.Month });
                 portal.Execute("INSERT INTO WF_VacationRequestSignature (VacationRequestId, StepNumber, UserId, Approved, SignatureDate, SignatureComment) VALUES (@id, 1, 1, 1, @Day, 'ok')", new { id, Day });
             }
         }
@@ -50,7 +50,7 @@ namespace TransferData.Tests
         {
             var databases = _fixture.NewDatabases();
             SeedPortalUser(databases);
-            SeedVacation(databases, 1, false);
+            SeedVacation(databases, 1);
             using (var portal = databases.OpenDestination())
             {
                 portal.Execute(@"INSERT INTO WF_PermissionRequest (EmployeeId, AddDate, DepartmentApproval, HRApproval, MainType, Reason, PermissionsDate, TimeFrom, TimeTo, TotalMinutes, PYear, Period)
@@ -93,6 +93,28 @@ namespace TransferData.Tests
                 Assert.True(portal.QuerySingle<bool>("SELECT IsSynced FROM WF_VacationRequest"));
                 Assert.True(portal.QuerySingle<bool>("SELECT IsSynced FROM WF_MasterRequests"));
             }
+        }
+
+        /// <summary>
+        /// A vacation request whose unit has no signature is logged and left out; the other
+        /// requests of the batch go through.
+        /// </summary>
+        [Fact]
+        public void UnsignedVacationIsLoggedWhileTheOthersGoThrough()
+        {
+            var databases = _fixture.NewDatabases();
+            SeedPortalUser(databases);
+            SeedVacation(databases, 1);
+            SeedVacation(databases, 2);
+            using (var portal = databases.OpenDestination())
+                portal.Execute("DELETE FROM WF_VacationRequestSignature WHERE VacationRequestId = 1");
+            var repository = new TransferBasicDataRepositry(databases.Source, databases.Destination);
+
+            string errors = DatabaseFixture.ErrorsLoggedDuring(() => repository.RequstPost());
+
+            Assert.Contains("In RequestVacationPostList", errors);
+            using (var payroll = databases.OpenSource())
+                Assert.Equal(new[] { 2.0 }, payroll.Query<double>("SELECT UnitNumber FROM VacationRequest").ToArray());
         }
 
         /// <summary>
