@@ -37,11 +37,12 @@ namespace TransferData.Tests
         }
 
         /// <summary>
-        /// The connection string in the form the service builds it.
+        /// The connection string in the form the service builds it from App.config's server
+        /// settings (Enlist=false included, see there).
         /// </summary>
         private string ConnectionString(string catalog)
         {
-            return "data source=127.0.0.1," + _server.Port + ";initial catalog=" + catalog +
+            return "data source=127.0.0.1," + _server.Port + ";Enlist=false;initial catalog=" + catalog +
                    ";persist security info=True;user id=<db-user>;password=<db-password>; MultipleActiveResultSets=True;App=EntityFramework;";
         }
 

@@ -118,16 +118,12 @@ namespace TransferData.Tests
         }
 
         /// <summary>
-        /// Back-to-work, assignment and new-hire posts commit through a TransactionScope. Under
-        /// Mono, completing a scope that a SqlConnection enlisted in throws after the commit (mono
-        /// issue 16440), so these run with Enlist=false: the code's own writes and flags, without
-        /// the platform's fault.
+        /// Back-to-work, assignment and new-hire posts commit through a TransactionScope.
         /// </summary>
         [Fact]
         public void RequstPostPostsBackToWorkAssignmentAndNewHireOnce()
         {
             var databases = _fixture.NewDatabases();
-            databases = new Databases(databases.Source + "Enlist=false;", databases.Destination + "Enlist=false;", databases.Store);
             SeedPortalUser(databases);
             using (var portal = databases.OpenDestination())
             {
