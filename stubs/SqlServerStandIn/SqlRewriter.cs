@@ -28,6 +28,9 @@ namespace SqlServerStandIn
         /// <summary>Statements that SQLite has no use for: dropped, answered with a bare DONE.</summary>
         static readonly Regex Dropped = new Regex(@"^(SET\s+(IDENTITY_INSERT|NOCOUNT|ANSI_\w+|QUOTED_IDENTIFIER|XACT_ABORT|ARITHABORT|CONCAT_NULL_YIELDS_NULL|NUMERIC_ROUNDABORT|DATEFORMAT|DATEFIRST|LANGUAGE|DEADLOCK_PRIORITY|LOCK_TIMEOUT|TEXTSIZE|TRANSACTION\s+ISOLATION)\b|USE\b|PRINT\b|GO$)", Opt);
 
+        /// <summary>SET IDENTITY_INSERT written on one line with the INSERT it brackets: cut out before the Dropped check.</summary>
+        static readonly Regex IdentityInsert = new Regex(@"\bSET\s+IDENTITY_INSERT\s+\S+\s+(ON|OFF)\b", Opt);
+
         /// <summary>Plain regex rewrites, applied in order to each statement (literals masked as \u0001n\u0002).</summary>
         static readonly List<(Regex Pattern, string Replacement)> TextRules = new List<(string, string)>
         {
@@ -138,7 +141,7 @@ namespace SqlServerStandIn
             var result = new List<Statement>();
             foreach (string raw in Split(masked))
             {
-                string s = raw.Trim();
+                string s = IdentityInsert.Replace(raw, "").Trim();
                 if (s.Length == 0 || Dropped.IsMatch(s)) continue;
                 bool identity = false;
                 foreach (var (pattern, replacement) in TextRules)
