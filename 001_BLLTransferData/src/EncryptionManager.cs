@@ -26,7 +26,7 @@ namespace BLL.TransferData
         private const Bytes.KeySize KeySize = Bytes.KeySize.Size128;
 
         #endregion Hardcoded Keys
-        private static bool RegenerateEncryptedText(string encryptText)
+        internal static bool RegenerateEncryptedText(string encryptText)
         {
 
             for (int i = 0; i < chartlist.Length; i++)
@@ -41,7 +41,8 @@ namespace BLL.TransferData
         }
 
         /// <summary>
-        /// Encrypts a given plain text; encrypts again when the result contains any of the special characters.
+        /// Encrypts a given plain text. The same text always gives the same result, so a caller that
+        /// needs a result without the special characters picks another text (RegenerateEncryptedText).
         /// </summary>
         /// <param name="plainText">The plain text.</param>
         /// <returns>System.String.</returns>
@@ -50,11 +51,6 @@ namespace BLL.TransferData
             // Encodes the Plain string
             string EncryptedText = Strings.Encrypt(plainText, PasswordHash, SaltKey, VIKey,
     KeySize, 1000);
-            if (RegenerateEncryptedText(EncryptedText))
-            {
-                EncryptedText = EncryptionManager.Encrypt(plainText);
-            }
-
             return EncryptedText;
         }
         /// <summary>

@@ -77,8 +77,8 @@ namespace BLL.TransferData
                         try
                         {
                             LocationCode = db
-                                .Query<int>("SELECT LocationCode from dbo.Employees where EmployeeCode=@Code ",
-                                    new { Code = item.EmployeeCode }, buffered: true).FirstOrDefault();
+                                .Query<int?>("SELECT LocationCode from dbo.Employees where EmployeeCode=@Code ",
+                                    new { Code = item.EmployeeCode }, buffered: true).FirstOrDefault() ?? 0;
                             // These are the users with full access to the employee's current
                             // section. They are linked to the employee on insert, or when the
                             // section changes.
@@ -172,6 +172,13 @@ namespace BLL.TransferData
                                     {
                                         DefualtPassword = GeneratorRandomPassword();
                                         EncryptedPassword = EncryptionManager.Encrypt(DefualtPassword);
+                                        // The same password always encrypts alike: another one is drawn
+                                        // until its encrypted form has none of the special characters.
+                                        while (EncryptionManager.RegenerateEncryptedText(EncryptedPassword))
+                                        {
+                                            DefualtPassword = GeneratorRandomPassword();
+                                            EncryptedPassword = EncryptionManager.Encrypt(DefualtPassword);
+                                        }
                                     }
                                     else { EncryptedPassword = commonRepositry.GetConfigValue("DefualtPassword"); }
                                     SecurityUser user = new SecurityUser()

@@ -92,6 +92,14 @@ namespace SqlServerStandIn
                     if (!text) return data;
                     return type == Tds.NVarChar || type == Tds.NChar ? Encoding.Unicode.GetString(data) : Latin(data);
                 }
+                case 0x63: case 0x23:                                     // NTEXT, TEXT (a statement longer than 4000 characters)
+                {
+                    Int(); pos += 5;                                      // max length, collation
+                    int len = Int();
+                    if (len == -1) return null;
+                    byte[] data = Take(len);
+                    return type == 0x63 ? Encoding.Unicode.GetString(data) : Latin(data);
+                }
                 default: throw new NotSupportedException($"parameter type 0x{type:X2} is not handled by the stand-in");
             }
         }
