@@ -17,13 +17,12 @@ scripts=()
 if [ ! -f "$run/data/Portal.db" ]; then first=("${scripts[@]}"); else first=(); fi
 mono stubs/SqlServerStandIn/bin/Debug/net48/SqlServerStandIn.exe --port 14330 --data "$run/data" "${first[@]}" &
 sql=$!
-pids=($sql)
-if [ -x stubs/ldap/start-slapd.sh ]; then stubs/ldap/start-slapd.sh "$run/ldap"; fi
 cleanup() {
-  kill "${pids[@]}" 2>/dev/null || true
+  kill "$sql" 2>/dev/null || true
   [ -f "$run/ldap/slapd.pid" ] && kill "$(cat "$run/ldap/slapd.pid")" 2>/dev/null || true
 }
 trap cleanup EXIT
+stubs/ldap/start-slapd.sh "$run/ldap"
 sleep 2
 rm -f "$run/transferdata.lock"
 cd "$bin"
