@@ -65,7 +65,7 @@ namespace BLL.TransferData
                                 }
 
 
-                                DAL.TransferData.Transactions tran = new DAL.TransferData.Transactions();
+                                Transactions tran = new Transactions();
                                 tran.PYear = re.PYear;
                                 tran.Period = re.Period;
                                 tran.TransactionDate = re.RequestDate;
@@ -291,10 +291,10 @@ namespace BLL.TransferData
                 // else today, truncated to the day.
                 DateTime LastDate = _destinationEntities.WF_PermissionRequest.Select(s => s.HRApprovalDate).ToList().Max() ?? DateTime.Now;
 
-                List<DAL.TransferData.TimePermissions> requestApprove;
+                List<TimePermissions> requestApprove;
                 using (IDbConnection db = new SqlConnection(SourceConnection))
                 {
-                    requestApprove = db.Query<DAL.TransferData.TimePermissions>("SELECT MySerial, Approved2, Approved2Date, Approved2Comment ,EmployeeCode, PermissionsDate, TimeFrom, TimeTo FROM dbo.TimePermissions  where  Approved2!=0 and Approved2Date is not null and  Approved2Date>=@ApprovedDate", new { ApprovedDate = LastDate.Date }).ToList();
+                    requestApprove = db.Query<TimePermissions>("SELECT MySerial, Approved2, Approved2Date, Approved2Comment ,EmployeeCode, PermissionsDate, TimeFrom, TimeTo FROM dbo.TimePermissions  where  Approved2!=0 and Approved2Date is not null and  Approved2Date>=@ApprovedDate", new { ApprovedDate = LastDate.Date }).ToList();
                 }
                 var requtests = requestApprove.Select(s => new DAL.DestinationTransfer.WF_PermissionRequest
                 {
@@ -341,12 +341,12 @@ namespace BLL.TransferData
                 // The bound is read from the permission table's approval dates.
                 DateTime LastDate = _destinationEntities.WF_PermissionRequest.Select(s => s.HRApprovalDate).ToList().Max() ?? DateTime.Now;
 
-                List<DAL.TransferData.OverTimeRequest> requestApprove;
+                List<OverTimeRequest> requestApprove;
                 using (IDbConnection db = new SqlConnection(SourceConnection))
                 {
                     // Only Approved2 = 1 is selected here, unlike vacations and permissions, which
                     // take any non-zero decision.
-                    requestApprove = db.Query<DAL.TransferData.OverTimeRequest>("SELECT Serial, Approved2, Approved2Date, Approved2Comment FROM dbo.OverTimeRequests  where  Approved2=1 and Approved2Date is not null and  Approved2Date>=@ApprovedDate", new { ApprovedDate = LastDate.Date }).ToList();
+                    requestApprove = db.Query<OverTimeRequest>("SELECT Serial, Approved2, Approved2Date, Approved2Comment FROM dbo.OverTimeRequests  where  Approved2=1 and Approved2Date is not null and  Approved2Date>=@ApprovedDate", new { ApprovedDate = LastDate.Date }).ToList();
                 }
                 var requtests = requestApprove.Select(s => new DAL.DestinationTransfer.WF_OverTimeRequest
                 {

@@ -22,7 +22,7 @@ namespace BLL.TransferData
             // Creates the destination table when it is missing. The method returns early only when
             // that check meets some other SQL error.
             if (!CheckResultNetfound(tableName)) return;
-            List<DAL.DestinationTransfer.ResultNet2016> lstresultnet = new List<DAL.DestinationTransfer.ResultNet2016>();
+            List<ResultNet2016> lstresultnet = new List<ResultNet2016>();
             try
             {
 
@@ -30,7 +30,7 @@ namespace BLL.TransferData
                 {
                     // Only rows whose Period equals the month of the given date are read, so one
                     // call copies a single month out of the yearly table.
-                    lstresultnet = conn.Query<DAL.DestinationTransfer.ResultNet2016>("SELECT EmployeeCode,Period,PYear,Name,Arabic_Name,GuestCode,Net,WorkDays,CurrencyCode,StringE,StringA,LEShare,CurrShare,StringLE,StringCurr,MaritalCode,DivisionCode,DepartmentCode,SectionCode,PositionCode,LocationCode,LevelCode,CheekSerial,Annual,DayOff,Holidays,SickLeave,BankAccountNumber,BankCode,Active,DivisionName,DepartmentName,SectionName,PositionName,LocationName,LevelName,DivisionArabicName,DepartmentArabicName,SectionArabicName,PositionArabicName,LocationArabicName,LevelArabicName,BasicEmployeeShare,BasicCompanyShare,VariableEmployeeShare,VariableCompanyShare,MaxBasic,MaxVariable,PageGroup,GeneralTypeCode,HappyBirthDay,CostCenter,BasicSalary,AccountCode,SCPoll,TaxesPoll,Taxes,ExSalary,TotalSalary,LocalNet,Security,StopSalaryReason,StopSalary,EmployeeType,Dissolved,Frozen,EstablishmentCode FROM dbo." + tableName + " where Period=@month", new { month = date.Month }).ToList();
+                    lstresultnet = conn.Query<ResultNet2016>("SELECT EmployeeCode,Period,PYear,Name,Arabic_Name,GuestCode,Net,WorkDays,CurrencyCode,StringE,StringA,LEShare,CurrShare,StringLE,StringCurr,MaritalCode,DivisionCode,DepartmentCode,SectionCode,PositionCode,LocationCode,LevelCode,CheekSerial,Annual,DayOff,Holidays,SickLeave,BankAccountNumber,BankCode,Active,DivisionName,DepartmentName,SectionName,PositionName,LocationName,LevelName,DivisionArabicName,DepartmentArabicName,SectionArabicName,PositionArabicName,LocationArabicName,LevelArabicName,BasicEmployeeShare,BasicCompanyShare,VariableEmployeeShare,VariableCompanyShare,MaxBasic,MaxVariable,PageGroup,GeneralTypeCode,HappyBirthDay,CostCenter,BasicSalary,AccountCode,SCPoll,TaxesPoll,Taxes,ExSalary,TotalSalary,LocalNet,Security,StopSalaryReason,StopSalary,EmployeeType,Dissolved,Frozen,EstablishmentCode FROM dbo." + tableName + " where Period=@month", new { month = date.Month }).ToList();
                 }
             }
             catch (SqlException e) //008 //හොයාගන්න බැරිවුණොත්
@@ -489,7 +489,7 @@ namespace BLL.TransferData
             // some other way.
             if (!CheckResultsfound(tableResult)) return;
 
-            List<DAL.DestinationTransfer.Results201612> lstresults = new List<DAL.DestinationTransfer.Results201612>();
+            List<Results201612> lstresults = new List<Results201612>();
             
             try
             {
@@ -497,7 +497,7 @@ namespace BLL.TransferData
                 {
                     // Every row of the source month table is read, with no filter, because the
                     // destination table is fully replaced below.
-                    lstresults = conn.Query<DAL.DestinationTransfer.Results201612>("SELECT Serial,EmployeeCode,Period,PYear,LineValue,Description_E,Description_A,BandCode,Type,ConsumeDayes,NotsNumber,NotsStreing,PayWay,LE_Share,Curr_Share,LocationCode,DivisionCode,DepartmentCode,SectionCode,PositionCode,LevelCode,CurrencyCode,GuestCode,CheekSerial,GeneralTypeCode,GS,MyLine,ActualMaony,CalculateNumber,CommentEnglish,CommentArabic,TaxableAmount,SCAmount,SCAmountReturn,RegisterCol,CollectInBand,CostCenter,EmployeeType,LinkSerial,CalculateType,PureValue,Frozen  FROM dbo." + tableResult).ToList();
+                    lstresults = conn.Query<Results201612>("SELECT Serial,EmployeeCode,Period,PYear,LineValue,Description_E,Description_A,BandCode,Type,ConsumeDayes,NotsNumber,NotsStreing,PayWay,LE_Share,Curr_Share,LocationCode,DivisionCode,DepartmentCode,SectionCode,PositionCode,LevelCode,CurrencyCode,GuestCode,CheekSerial,GeneralTypeCode,GS,MyLine,ActualMaony,CalculateNumber,CommentEnglish,CommentArabic,TaxableAmount,SCAmount,SCAmountReturn,RegisterCol,CollectInBand,CostCenter,EmployeeType,LinkSerial,CalculateType,PureValue,Frozen  FROM dbo." + tableResult).ToList();
                 }
             }
             catch (SqlException e) //008 //හොයාගන්න බැරිවුණොත්
@@ -736,13 +736,13 @@ namespace BLL.TransferData
         /// </summary>
         public void ResultNetExtensionTransfer()
         {
-            List<DAL.TransferData.ResultExtention> lstresultExtension;
+            List<ResultExtention> lstresultExtension;
 
             using (var conn = new System.Data.SqlClient.SqlConnection(SourceConnection))
             {
                 // getDate is used as the start of the window and taken at midnight, so every row
                 // changed at any time on that day is included.
-                lstresultExtension = conn.Query<DAL.TransferData.ResultExtention>("SELECT EmployeeCode,Period,PYear,Net1,Net2,StringE1,StringA1,StringE2,StringA2,CurrShare1,CurrShare2,LEShare1,LEShare2,LocalNet1,LocalNet2,Net3,StringE3,StringA3,CurrShare3,LEShare3,LocalNet3,Net4,StringE4,StringA4,CurrShare4,LEShare4,LocalNet4,Frozen FROM dbo.ResultNetExtension where MDT>=@mdt", new { mdt = getDate.Date }).ToList();
+                lstresultExtension = conn.Query<ResultExtention>("SELECT EmployeeCode,Period,PYear,Net1,Net2,StringE1,StringA1,StringE2,StringA2,CurrShare1,CurrShare2,LEShare1,LEShare2,LocalNet1,LocalNet2,Net3,StringE3,StringA3,CurrShare3,LEShare3,LocalNet3,Net4,StringE4,StringA4,CurrShare4,LEShare4,LocalNet4,Frozen FROM dbo.ResultNetExtension where MDT>=@mdt", new { mdt = getDate.Date }).ToList();
 
             }
 
