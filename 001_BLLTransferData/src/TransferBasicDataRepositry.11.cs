@@ -552,7 +552,8 @@ namespace BLL.TransferData
                             {
                                 try
                                 {
-                                    using (DirectoryEntry directoryEntryM = mangerResult.GetDirectoryEntry())
+                                    // Each entry is opened from the result's path: under Mono, GetDirectoryEntry() gives the searcher's own entry, which disposing breaks.
+                                    using (DirectoryEntry directoryEntryM = new DirectoryEntry(mangerResult.Path, LdapUserName, LdapPassword, AuthenticationTypes.Secure))
                                     {
                                         emp.ManagerName = directoryEntryM.Properties["distinguishedName"].Value.ToString();
 
@@ -572,8 +573,8 @@ namespace BLL.TransferData
 
                             // Each attribute gets its own entry, try and CommitChanges, so one
                             // rejected value is logged and does not stop the other attributes from
-                            // being written.
-                            using (DirectoryEntry directoryEntryM = l_result.GetDirectoryEntry())
+                            // being written. Each entry is opened from the result's path (see the manager's above).
+                            using (DirectoryEntry directoryEntryM = new DirectoryEntry(l_result.Path, LdapUserName, LdapPassword, AuthenticationTypes.Secure))
                             {
                                 try
                                 {
@@ -591,7 +592,7 @@ namespace BLL.TransferData
                                 }
                             }
 
-                            using (DirectoryEntry directoryEntryM = l_result.GetDirectoryEntry())
+                            using (DirectoryEntry directoryEntryM = new DirectoryEntry(l_result.Path, LdapUserName, LdapPassword, AuthenticationTypes.Secure))
                             {
                                 try
                                 {
@@ -608,7 +609,7 @@ namespace BLL.TransferData
                                     CreateErrorFileAndWritErro(ex.ToString() + " givenName Way");
                                 }
                             }
-                            using (DirectoryEntry directoryEntryM = l_result.GetDirectoryEntry())
+                            using (DirectoryEntry directoryEntryM = new DirectoryEntry(l_result.Path, LdapUserName, LdapPassword, AuthenticationTypes.Secure))
                             {
                                 try
                                 {
@@ -625,7 +626,7 @@ namespace BLL.TransferData
                                     CreateErrorFileAndWritErro(ex.ToString() + " displayName Way");
                                 }
                             }
-                            using (DirectoryEntry directoryEntryM = l_result.GetDirectoryEntry())
+                            using (DirectoryEntry directoryEntryM = new DirectoryEntry(l_result.Path, LdapUserName, LdapPassword, AuthenticationTypes.Secure))
                             {
                                 try
                                 {
@@ -645,7 +646,7 @@ namespace BLL.TransferData
                                     CreateErrorFileAndWritErro(ex.ToString() + " sn Way");
                                 }
                             }
-                            using (DirectoryEntry directoryEntryM = l_result.GetDirectoryEntry())
+                            using (DirectoryEntry directoryEntryM = new DirectoryEntry(l_result.Path, LdapUserName, LdapPassword, AuthenticationTypes.Secure))
                             {
                                 try
                                 {
@@ -662,7 +663,7 @@ namespace BLL.TransferData
                                     CreateErrorFileAndWritErro(ex.ToString() + " employeeID Way");
                                 }
                             }
-                            using (DirectoryEntry directoryEntryM = l_result.GetDirectoryEntry())
+                            using (DirectoryEntry directoryEntryM = new DirectoryEntry(l_result.Path, LdapUserName, LdapPassword, AuthenticationTypes.Secure))
                             {
                                 try
                                 {
@@ -679,7 +680,7 @@ namespace BLL.TransferData
                                     CreateErrorFileAndWritErro(ex.ToString() + " physicalDeliveryOfficeName Way");
                                 }
                             }
-                            using (DirectoryEntry directoryEntryM = l_result.GetDirectoryEntry())
+                            using (DirectoryEntry directoryEntryM = new DirectoryEntry(l_result.Path, LdapUserName, LdapPassword, AuthenticationTypes.Secure))
                             {
                                 try
                                 {
@@ -696,7 +697,7 @@ namespace BLL.TransferData
                                     CreateErrorFileAndWritErro(ex.ToString() + " mobile Way");
                                 }
                             }
-                            using (DirectoryEntry directoryEntryM = l_result.GetDirectoryEntry())
+                            using (DirectoryEntry directoryEntryM = new DirectoryEntry(l_result.Path, LdapUserName, LdapPassword, AuthenticationTypes.Secure))
                             {
                                 try
                                 {
@@ -713,7 +714,7 @@ namespace BLL.TransferData
                                     CreateErrorFileAndWritErro(ex.ToString() + " title Way");
                                 }
                             }
-                            using (DirectoryEntry directoryEntryM = l_result.GetDirectoryEntry())
+                            using (DirectoryEntry directoryEntryM = new DirectoryEntry(l_result.Path, LdapUserName, LdapPassword, AuthenticationTypes.Secure))
                             {
                                 try
                                 {
@@ -730,7 +731,7 @@ namespace BLL.TransferData
                                     CreateErrorFileAndWritErro(ex.ToString() + " department Way");
                                 }
                             }
-                            using (DirectoryEntry directoryEntryM = l_result.GetDirectoryEntry())
+                            using (DirectoryEntry directoryEntryM = new DirectoryEntry(l_result.Path, LdapUserName, LdapPassword, AuthenticationTypes.Secure))
                             {
                                 try
                                 {
@@ -749,7 +750,7 @@ namespace BLL.TransferData
                             }
 
 
-                            using (DirectoryEntry directoryEntryM = l_result.GetDirectoryEntry())
+                            using (DirectoryEntry directoryEntryM = new DirectoryEntry(l_result.Path, LdapUserName, LdapPassword, AuthenticationTypes.Secure))
                             {
                                 try
                                 {

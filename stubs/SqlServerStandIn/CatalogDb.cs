@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
 namespace SqlServerStandIn
@@ -54,15 +55,38 @@ namespace SqlServerStandIn
             try { statements = SqlRewriter.Rewrite(tsql); }
             catch (Exception e) { statements = new List<Statement>(); failed = new StatementResult { Error = e }; }
             if (failed != null) { yield return failed; yield break; }
+            var variables = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);   // the batch's DECLAREd @variables
+            var types = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             foreach (var statement in statements)
             {
-                var result = Execute(statement, parameters);
+                var result = statement.Variable == null ? Execute(statement, parameters, variables) : Assign(statement, parameters, variables, types);
                 yield return result;
                 if (result.Error != null) yield break;
             }
         }
 
-        StatementResult Execute(Statement statement, IDictionary<string, object> parameters)
+        /// <summary>DECLARE/SET/SELECT @v = ...: the value from SQLite (the last row's; a fold adds each row's in turn), kept in the declared type.</summary>
+        StatementResult Assign(Statement statement, IDictionary<string, object> parameters, Dictionary<string, object> variables, Dictionary<string, string> types)
+        {
+            if (statement.VariableType != null) { types[statement.Variable] = statement.VariableType; variables[statement.Variable] = null; }
+            if (statement.Sql == null) return new StatementResult();
+            var result = Execute(statement, parameters, variables);
+            if (result.Error != null) return result;
+            bool text = types.TryGetValue(statement.Variable, out string type) && Regex.IsMatch(type, "char|text", RegexOptions.IgnoreCase);
+            foreach (var row in result.Rows)
+            {
+                variables.TryGetValue(statement.Variable, out object current);
+                object value = row[0];
+                if (statement.Fold)
+                    value = current == null || value == null ? null
+                        : text || current is string || value is string ? Convert.ToString(current, CultureInfo.InvariantCulture) + Convert.ToString(value, CultureInfo.InvariantCulture)
+                        : current is long && value is long ? (object)((long)current + (long)value) : Convert.ToDouble(current, CultureInfo.InvariantCulture) + Convert.ToDouble(value, CultureInfo.InvariantCulture);
+                variables[statement.Variable] = text && value != null ? Convert.ToString(value, CultureInfo.InvariantCulture) : value;
+            }
+            return new StatementResult { Count = result.Rows.Count };
+        }
+
+        StatementResult Execute(Statement statement, IDictionary<string, object> parameters, IDictionary<string, object> variables)
         {
             var result = new StatementResult { Command = statement.Command };
             ErrorMap.Log(statement.Sql);
@@ -73,7 +97,8 @@ namespace SqlServerStandIn
                     foreach (string name in statement.Parameters)
                     {
                         object value = null;
-                        if (parameters != null)
+                        if (variables.ContainsKey(name)) value = variables[name];
+                        else if (parameters != null)
                             value = parameters.FirstOrDefault(p => string.Equals(p.Key, name, StringComparison.OrdinalIgnoreCase)).Value;
                         cmd.Parameters.Add(new SqliteParameter(name, ToSqlite(value)));
                     }

@@ -15,6 +15,9 @@ namespace SqlServerStandIn
         public string Sql;
         public byte Command;                 // TDS DONE command code: 0xC1 select, 0xC3 insert, 0xC4 delete, 0xC5 update
         public List<string> Parameters;      // @names as written in Sql
+        public string Variable;              // DECLARE/SET/SELECT @v = ...: the batch variable it sets; Sql then gives its value
+        public string VariableType;          // DECLARE: the declared type
+        public bool Fold;                    // SELECT @v = @v + e FROM ...: Sql gives e per row, added to @v in row order
         public override string ToString() => Sql;
     }
 
@@ -75,7 +78,10 @@ namespace SqlServerStandIn
             ["DATEADD"] = a => $"strftime({DateFormat}, {a[2]}, ({a[1]}) || ' {DatePart(a[0])}')",
             ["DATEDIFF"] = a => DateDiff(DatePart(a[0]), a[1], a[2]),
             ["CHARINDEX"] = a => $"INSTR({a[1]}, {a[0]})",
-            ["SUBSTRING"] = a => $"SUBSTR({string.Join(", ", a)})",
+            // T-SQL counts the positions before 1 into the length (SUBSTRING(x, 0, n) gives n-1 characters); SQLite's negative start counts from the end.
+            ["SUBSTRING"] = a => $"SUBSTR({a[0]}, MAX({a[1]}, 1), MAX({a[2]} + MIN({a[1]}, 1) - 1, 0))",
+            // f_split(text, delimiter): the payroll database's table function (Script.txt), as a table of (seq, val) from 1.
+            ["f_split"] = a => $"(WITH RECURSIVE f_split(seq, val, rest) AS (SELECT 0, NULL, {a[0]} || {a[1]} UNION ALL SELECT seq + 1, substr(rest, 1, instr(rest, {a[1]}) - 1), substr(rest, instr(rest, {a[1]}) + length({a[1]})) FROM f_split WHERE rest <> '') SELECT seq, val FROM f_split WHERE seq > 0)",
             ["NEWID"] = a => "(SELECT upper(substr(h,1,8)||'-'||substr(h,9,4)||'-'||substr(h,13,4)||'-'||substr(h,17,4)||'-'||substr(h,21)) FROM (SELECT hex(randomblob(16)) AS h))",
         };
 
@@ -136,24 +142,74 @@ namespace SqlServerStandIn
             var literals = new List<string>();
             string masked = Mask(tsql, literals);
             var result = new List<Statement>();
+            // SQLite cannot define functions in SQL: the ones the program calls are rewritten (Functions).
+            if (CreateFunction.IsMatch(masked)) return result;
             foreach (string raw in Split(masked))
             {
                 string s = raw.Trim();
                 if (s.Length == 0 || Dropped.IsMatch(s)) continue;
-                bool identity = false;
-                foreach (var (pattern, replacement) in TextRules)
+                var variables = VariableStatements(s);
+                if (variables != null)
                 {
-                    if (replacement.StartsWith("INTEGER PRIMARY KEY") && pattern.IsMatch(s)) identity = true;
-                    s = pattern.Replace(s, replacement);
+                    foreach (var v in variables) { var st = v.Sql == null ? v : Rewrite(v.Sql, literals); v.Sql = st.Sql; v.Parameters = st.Parameters ?? new List<string>(); result.Add(v); }
+                    continue;
                 }
-                if (identity && Regex.IsMatch(s, @"^CREATE\s+TABLE", Opt)) s = TablePrimaryKey.Replace(s, "");
-                s = RewriteFunctions(s);
-                s = RewriteTop(s);
-                var names = ParameterName.Matches(s).Cast<Match>().Select(m => m.Value).Distinct(StringComparer.OrdinalIgnoreCase).ToList();
-                string sql = Literal.Replace(s, m => literals[int.Parse(m.Groups[1].Value)]);
-                result.Add(new Statement { Sql = sql, Command = CommandOf(sql), Parameters = names });
+                result.Add(Rewrite(s, literals));
             }
             return result;
+        }
+
+        static readonly Regex CreateFunction = new Regex(@"^\s*CREATE\s+(OR\s+ALTER\s+)?FUNCTION\b", Opt);
+        static readonly Regex Declare = new Regex(@"^DECLARE\s+(?<list>@\w+\s+.*)$", Opt | RegexOptions.Singleline);
+        static readonly Regex DeclareOne = new Regex(@"^(?<v>@\w+)\s+(AS\s+)?(?<t>\w+(\s*\([^)]*\))?)(\s*=\s*(?<e>.*))?$", Opt | RegexOptions.Singleline);
+        static readonly Regex SetVariable = new Regex(@"^SET\s+(?<v>@\w+)\s*=\s*(?<e>.*)$", Opt | RegexOptions.Singleline);
+        static readonly Regex SelectVariable = new Regex(@"^SELECT\s+(?<v>@\w+)\s*=\s*(?<e>.*)$", Opt | RegexOptions.Singleline);
+
+        /// <summary>
+        /// Batch-local variables: DECLARE @v type [= e][, ...], SET @v = e and SELECT @v = e [FROM ...] (a statement
+        /// in brackets too) become statements whose Sql (still T-SQL, rewritten by the caller) gives the value;
+        /// SELECT @v = @v + e FROM ... folds e over the rows. Null when s is none of them.
+        /// </summary>
+        static List<Statement> VariableStatements(string s)
+        {
+            while (s.StartsWith("(") && MatchingParen(s, 0) == s.Length - 1) s = s.Substring(1, s.Length - 2).Trim();
+            Match m = Declare.Match(s);
+            if (m.Success)
+            {
+                var list = new List<Statement>();
+                foreach (string one in SplitArgs(m.Groups["list"].Value))
+                {
+                    Match d = DeclareOne.Match(one);
+                    if (!d.Success) return null;
+                    list.Add(new Statement { Variable = d.Groups["v"].Value, VariableType = d.Groups["t"].Value, Sql = d.Groups["e"].Success ? "SELECT " + d.Groups["e"].Value : null });
+                }
+                return list;
+            }
+            m = SetVariable.Match(s);
+            if (m.Success) return new List<Statement> { new Statement { Variable = m.Groups["v"].Value, Sql = "SELECT " + m.Groups["e"].Value } };
+            m = SelectVariable.Match(s);
+            if (!m.Success) return null;
+            string v = m.Groups["v"].Value, e = m.Groups["e"].Value;
+            Match fold = Regex.Match(e, @"^" + Regex.Escape(v) + @"\s*\+\s*(?<e>.*)$", Opt | RegexOptions.Singleline);
+            if (fold.Success) e = fold.Groups["e"].Value;
+            return new List<Statement> { new Statement { Variable = v, Fold = fold.Success, Sql = "SELECT " + e } };
+        }
+
+        /// <summary>One masked T-SQL statement as SQLite.</summary>
+        static Statement Rewrite(string s, List<string> literals)
+        {
+            bool identity = false;
+            foreach (var (pattern, replacement) in TextRules)
+            {
+                if (replacement.StartsWith("INTEGER PRIMARY KEY") && pattern.IsMatch(s)) identity = true;
+                s = pattern.Replace(s, replacement);
+            }
+            if (identity && Regex.IsMatch(s, @"^CREATE\s+TABLE", Opt)) s = TablePrimaryKey.Replace(s, "");
+            s = RewriteFunctions(s);
+            s = RewriteTop(s);
+            var names = ParameterName.Matches(s).Cast<Match>().Select(m => m.Value).Distinct(StringComparer.OrdinalIgnoreCase).ToList();
+            string sql = Literal.Replace(s, m => literals[int.Parse(m.Groups[1].Value)]);
+            return new Statement { Sql = sql, Command = CommandOf(sql), Parameters = names };
         }
 
         static byte CommandOf(string sql)
