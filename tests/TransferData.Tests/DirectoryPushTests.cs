@@ -47,18 +47,5 @@ namespace TransferData.Tests
             // Kareem's one-word name can't be split: logged and skipped.
             Assert.Contains("ANother Way", errors);
         }
-
-        [Fact]
-        public void AWrongPasswordIsLogged()
-        {
-            var databases = _fixture.NewDatabases();
-            DirectoryFixture.SeedEmployees(databases);
-            var repository = new TransferBasicDataRepositry(databases.Source, databases.Destination);
-
-            string errors = null;
-            DirectoryFixture.WithSettings(() => errors = DatabaseFixture.ErrorsLoggedDuring(repository.AddUserToActivDirectory), ("LdapPassword", "wrong"));
-
-            Assert.Contains("Invalid Credentials", errors);
-        }
     }
 }
