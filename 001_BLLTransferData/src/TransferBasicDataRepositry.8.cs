@@ -308,6 +308,8 @@ namespace BLL.TransferData
             EmployeeEducationDataTransfer();
             DeactivateUser();
             ActivateUser();
+            UserSection();
+            UserAuthority();
             FoundationsTransfer();
             EstablishmentsTransfer();
             EmployeeLaborOfficeTransfer();

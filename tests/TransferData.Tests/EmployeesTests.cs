@@ -102,6 +102,36 @@ namespace TransferData.Tests
         }
 
         [Fact]
+        public void SectionAndDivisionManagersGetTheirUsersAccessOnce()
+        {
+            var databases = Seed(_fixture.NewDatabases(), (101, "Ann One", "S1", 1, "ann@example.local"), (102, "Bob Two", "S1", 1, "bob@example.local"));
+            using (var source = databases.OpenSource())
+            {
+                source.Execute("INSERT INTO Divisions (DivisionCode, Name, MandatoryLocation, ManagerCode, MDT) VALUES ('7', 'Retail', 2, 102, @now)", new { now = DateTime.Now });
+                source.Execute("INSERT INTO Departments (DepartmentCode, Name, DivisionCode, MDT) VALUES ('D1', 'Stores', '7', @now)", new { now = DateTime.Now });
+                source.Execute("UPDATE Sections SET DepartmentCode = 'D1', ManagerCode = 101");
+            }
+            using (var destination = databases.OpenDestination())
+                destination.Execute("INSERT INTO AC_Authority (AuthoritySerial, AuthorityCode) VALUES (7, 70)");
+            var repository = new TransferBasicDataRepositry(databases.Source, databases.Destination);
+
+            string errors = DatabaseFixture.ErrorsLoggedDuring(() =>
+            {
+                repository.EmployeeTransfer();
+                repository.EmployeeTransfer();
+            });
+
+            Assert.DoesNotContain("In User", errors);
+            using (var destination = databases.OpenDestination())
+            {
+                Assert.Equal(new[] { (101, "S1", 2) }, destination.Query<(int, string, int)>(
+                    "SELECT u.EmployeeCode, s.SectionCode, s.LocationCode FROM SecurityUserSection s JOIN SecurityUser u ON u.SecurityUserCode = s.SecurityUserCode"));
+                Assert.Equal(new[] { (102, 70) }, destination.Query<(int, int)>(
+                    "SELECT u.EmployeeCode, a.AuthorityCode FROM SecurityUserAuthority a JOIN SecurityUser u ON u.SecurityUserCode = a.SecurityUserCode"));
+            }
+        }
+
+        [Fact]
         public void RandomPasswordIsMailedAndTheOutcomeRecorded()
         {
             var databases = Seed(_fixture.NewDatabases(),
