@@ -414,11 +414,12 @@ namespace BLL.TransferData
                                     string arabicName = "الحافز السنوي";
 
                                     // Insert into BonusHead
-                                    string insertQueryHead = "INSERT INTO dbo.BonusHead (BonusNumber,Period,PYear,Name,Arabic_Name,MDT) VALUES(@BonusNumber,@Period,@PYear,@Name,@Arabic_Name,@MDT)";
+                                    string insertQueryHead = "INSERT INTO dbo.BonusHead (BonusNumber,Date,Period,PYear,Name,Arabic_Name,MDT) VALUES(@BonusNumber,@Date,@Period,@PYear,@Name,@Arabic_Name,@MDT)";
 
                                     int resultHead = sourceConnection.Execute(insertQueryHead, new
                                     {
                                         BonusNumber = newBonusNumber,
+                                        Date = group.Key.Date,
                                         Period = group.Key.Period,
                                         PYear = group.Key.PYear,
                                         Name = name,
