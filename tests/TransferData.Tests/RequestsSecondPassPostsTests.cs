@@ -95,7 +95,17 @@ namespace TransferData.Tests
                 Assert.Equal(new[] { (7, "home", "ali") }, payroll.Query<(int, string, string)>("SELECT EmployeeCode, Comment, CreatedByUserName FROM WF_AirTicketRequest").ToArray());
             }
             using (var portal = databases.OpenDestination())
+            {
                 Assert.Equal(new[] { 25, 26 }, portal.Query<int>("SELECT MasterRequestCode FROM WF_MasterRequests WHERE IsSynced = 1 ORDER BY 1").ToArray());
+                // WFSyncPenaltyRequestToPenaltyRequest sends penalties to payroll's requests instead.
+                portal.Execute("UPDATE ConfigParameter SET ConfigValue = 'true' WHERE ConfigKey = 'WFSyncPenaltyRequestToPenaltyRequest'");
+            }
+            Assert.Equal("", DatabaseFixture.ErrorsLoggedDuring(() => { repository.RequstPostSecond(); repository.RequstPostSecond(); }));
+            using (var payroll = databases.OpenSource())
+            {
+                Assert.Equal(new[] { (7, 50m, "late") }, payroll.Query<(int, decimal, string)>("SELECT EmployeeCode, DeductionAmount, EventDescription FROM PenaltiesRequests").ToArray());
+                Assert.Equal(2, payroll.QuerySingle<int>("SELECT COUNT(*) FROM Penalties"));
+            }
         }
     }
 }
