@@ -3,7 +3,7 @@
 # ldap://127.0.0.1:3389/ with its configuration and database in FOLDER, waits until it answers, and loads
 # seed.ldif when the database is new. slapd goes to the background; FOLDER/slapd.pid holds its process id
 # (stop it with: kill "$(cat FOLDER/slapd.pid)"). Delete FOLDER for a fresh directory.
-# Needs: apt-get install -y --no-install-recommends slapd ldap-utils (see /work/shared/DIRECTORY.md).
+# Needs: apt-get install -y --no-install-recommends slapd ldap-utils.
 # Usage: start-slapd.sh FOLDER
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)

@@ -1,14 +1,16 @@
 using System;
+using System.Data.SqlClient;
 using System.Linq;
-using BLL.TransferData;
+using System.Threading;
 using Dapper;
 using Xunit;
 
 namespace TransferData.Tests
 {
     /// <summary>
-    /// Job "forced sync": when the portal's SyncForceNow is true, the ProcessAllThread loop clears
-    /// it and runs basic data, employees, salary details and vacation due at once.
+    /// Job "forced sync": while the service runs, setting the portal's SyncForceNow to true makes its
+    /// ProcessAllThread loop clear the flag and run basic data, employees, salary details and vacation
+    /// due at once, well before the one-minute loops come round again.
     /// </summary>
     [Collection("databases")]
     public class ForcedSyncTests
@@ -21,7 +23,7 @@ namespace TransferData.Tests
         }
 
         [Fact]
-        public void ForcedSyncClearsTheFlagAndRunsTheFourTransfers()
+        public void TheRunningServiceClearsTheFlagAndRunsTheFourTransfersAtOnce()
         {
             var databases = _fixture.NewDatabases();
             using (var source = databases.OpenSource())
@@ -33,26 +35,43 @@ namespace TransferData.Tests
                 source.Execute("INSERT INTO Salary_Details (EmployeeCode, BandCode, Amount, MDT) VALUES (101, 1, 1000, @now)", new { now });
                 source.Execute("INSERT INTO VacationDue (EmployeeCode, PYear, AnnualBalance01, MDT) VALUES (101, 2026, 2.5, @now)", new { now });
             }
-            using (var destination = databases.OpenDestination())
-                destination.Execute("UPDATE ConfigParameter SET ConfigValue = 'true' WHERE ConfigKey = 'SyncForceNow'");
-            var common = new CommonRepositry(databases.Source, databases.Destination);
-            var repository = new TransferBasicDataRepositry(databases.Source, databases.Destination);
-
-            // The loop's body, as ProcessAllThread runs it while the flag is true.
-            Assert.True(bool.Parse(common.GetConfigValue("SyncForceNow")));
-            common.StopSyncForceNow("SyncForceNow");
-            repository.BasiData();
-            repository.EmployeeTransfer();
-            repository.SalaryDetailsTransfer();
-            repository.VacationDueTransfer();
-
-            Assert.False(bool.Parse(common.GetConfigValue("SyncForceNow")));
-            using (var destination = databases.OpenDestination())
+            using (var service = new ServiceDomain(databases, new SqlConnectionStringBuilder(databases.Source).InitialCatalog))
             {
-                Assert.Equal(1, destination.Query<int>("SELECT COUNT(*) FROM HRStatus WHERE HRStatusCode = 1").Single());
-                Assert.Equal(1, destination.Query<int>("SELECT COUNT(*) FROM SecurityUser WHERE EmployeeCode = 101").Single());
-                Assert.Equal(1000m, destination.Query<decimal>("SELECT Amount FROM Salary_Details WHERE EmployeeCode = 101").Single());
-                Assert.Equal(2.5, destination.Query<double>("SELECT AnnualBalance01 FROM VacationDue WHERE EmployeeCode = 101").Single());
+                service.Call("OnStart", new object[] { new string[0] });
+                // The four loops wait a minute after their first pass: a change seen before the first of them comes
+                // round again came from the forced run.
+                var loops = new[] { "ProcessTransferBasicData", "ProcessTransferEmployee", "ProcessTransferSalarDetails", "ProcessTransferVacationDue" };
+                DateTime? secondPasses = null;
+                for (int i = 0; i < 120 && !loops.All(loop => service.Played().Contains("Next play for " + loop + " ")); i++)
+                {
+                    if (secondPasses == null && loops.Any(loop => service.Played().Contains("Next play for " + loop + " "))) secondPasses = DateTime.Now.AddSeconds(55);
+                    Thread.Sleep(500);
+                }
+                secondPasses = secondPasses ?? DateTime.Now.AddSeconds(55);
+                using (var source = databases.OpenSource())
+                {
+                    var now = DateTime.Now;
+                    source.Execute("INSERT INTO HRStatus (HRStatusCode, HRActive, MDT) VALUES (2, 0, @now)", new { now });
+                    source.Execute("UPDATE Employees SET Name = 'Ann Two', MDT = @now WHERE EmployeeCode = 101", new { now });
+                    source.Execute("UPDATE Salary_Details SET Amount = 1500, MDT = @now WHERE EmployeeCode = 101", new { now });
+                    source.Execute("UPDATE VacationDue SET AnnualBalance01 = 4, MDT = @now WHERE EmployeeCode = 101", new { now });
+                }
+                using (var destination = databases.OpenDestination())
+                {
+                    destination.Execute("UPDATE ConfigParameter SET ConfigValue = 'true' WHERE ConfigKey = 'SyncForceNow'");
+                    Func<bool> arrived = () =>
+                        destination.Query<string>("SELECT ConfigValue FROM ConfigParameter WHERE ConfigKey = 'SyncForceNow'").Single() == "false"
+                        && destination.Query<int>("SELECT COUNT(*) FROM HRStatus WHERE HRStatusCode = 2").Single() == 1
+                        && destination.Query<string>("SELECT Name FROM Employees WHERE EmployeeCode = 101").SingleOrDefault() == "Ann Two"
+                        && destination.Query<decimal>("SELECT Amount FROM Salary_Details WHERE EmployeeCode = 101").SingleOrDefault() == 1500m
+                        && destination.Query<double>("SELECT AnnualBalance01 FROM VacationDue WHERE EmployeeCode = 101").SingleOrDefault() == 4;
+                    while (!arrived() && DateTime.Now < secondPasses) Thread.Sleep(500);
+
+                    Assert.True(arrived(), "the forced run's changes did not arrive before the loops' second pass");
+                    Assert.True(DateTime.Now < secondPasses);
+                }
+                service.Call("OnStop", new object[0]);
+                Assert.Contains("Service start by force", service.Played());
             }
         }
     }

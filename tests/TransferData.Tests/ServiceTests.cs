@@ -29,60 +29,85 @@ namespace TransferData.Tests
         public void OnStartUpdatesTheSourceSchemaAndStartsTheLoopsAndOnStopReturns()
         {
             var databases = _fixture.NewDatabases();
-            var destination = new SqlConnectionStringBuilder(databases.Destination);
             string emptySource = "Service" + Guid.NewGuid().ToString("N");
-            string info = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Info", "Info" + DateTime.Now.ToString("yyyy-MM-dd") + ".txt");
-            long infoBefore = File.Exists(info) ? new FileInfo(info).Length : 0;
-
-            var config = XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
-            foreach (var setting in config.Descendants("add"))
+            using (var service = new ServiceDomain(databases, emptySource))
             {
-                string key = (string)setting.Attribute("key");
-                if (key == "ServerNameSource" || key == "ServerName" || key == "StoreServerNameSource") setting.SetAttributeValue("value", destination.DataSource);
-                if (key == "DatabaseNameSource") setting.SetAttributeValue("value", emptySource);
-                if (key == "DatabaseName") setting.SetAttributeValue("value", destination.InitialCatalog);
-                if (key == "StoreDatabaseName") setting.SetAttributeValue("value", new SqlConnectionStringBuilder(databases.Store).InitialCatalog);
-            }
-            string configFile = Path.Combine(Path.GetTempPath(), emptySource + ".config");
-            config.Save(configFile);
-
-            var domain = AppDomain.CreateDomain("service", null, new AppDomainSetup
-            {
-                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
-                ConfigurationFile = configFile
-            });
-            try
-            {
-                var runner = (ServiceRunner)domain.CreateInstanceAndUnwrap(typeof(ServiceRunner).Assembly.FullName, typeof(ServiceRunner).FullName);
-                runner.Call("OnStart", new object[] { new string[0] });
-                string played = "";
-                for (int i = 0; i < 120 && !(played.Contains("ProcessTransferBasicData") && played.Contains("ProcessTransferDashboard")); i++)
-                {
-                    Thread.Sleep(500);
-                    played = ReadFrom(info, infoBefore);
-                }
-                runner.Call("OnStop", new object[0]);
+                service.Call("OnStart", new object[] { new string[0] });
+                string played = service.WaitForFirstPasses(60, "ProcessTransferBasicData", "ProcessTransferDashboard");
+                service.Call("OnStop", new object[0]);
 
                 Assert.Contains("Next play for ProcessTransferBasicData", played);
                 Assert.Contains("Next play for ProcessTransferDashboard", played);
                 using (var source = new SqlConnection(databases.Source.Replace(new SqlConnectionStringBuilder(databases.Source).InitialCatalog, emptySource)))
                     Assert.Equal(0, source.Query<int>("SELECT COUNT(*) FROM Closing").Single());
             }
-            finally
+        }
+    }
+
+    /// <summary>
+    /// The real service in its own AppDomain, whose config points it at a test's destination and store and at the
+    /// source catalog given; disposing unloads the domain, which ends the loops.
+    /// </summary>
+    public sealed class ServiceDomain : IDisposable
+    {
+        private readonly string _info = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Info", "Info" + DateTime.Now.ToString("yyyy-MM-dd") + ".txt");
+        private readonly long _infoBefore;
+        private readonly string _configFile;
+        private readonly AppDomain _domain;
+        private readonly ServiceRunner _runner;
+
+        public ServiceDomain(Databases databases, string sourceCatalog)
+        {
+            var destination = new SqlConnectionStringBuilder(databases.Destination);
+            _infoBefore = File.Exists(_info) ? new FileInfo(_info).Length : 0;
+            var config = XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            foreach (var setting in config.Descendants("add"))
             {
-                AppDomain.Unload(domain);
-                File.Delete(configFile);
+                string key = (string)setting.Attribute("key");
+                if (key == "ServerNameSource" || key == "ServerName" || key == "StoreServerNameSource") setting.SetAttributeValue("value", destination.DataSource);
+                if (key == "DatabaseNameSource") setting.SetAttributeValue("value", sourceCatalog);
+                if (key == "DatabaseName") setting.SetAttributeValue("value", destination.InitialCatalog);
+                if (key == "StoreDatabaseName") setting.SetAttributeValue("value", new SqlConnectionStringBuilder(databases.Store).InitialCatalog);
+            }
+            _configFile = Path.Combine(Path.GetTempPath(), "service" + Guid.NewGuid().ToString("N") + ".config");
+            config.Save(_configFile);
+            _domain = AppDomain.CreateDomain("service", null, new AppDomainSetup
+            {
+                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
+                ConfigurationFile = _configFile
+            });
+            _runner = (ServiceRunner)_domain.CreateInstanceAndUnwrap(typeof(ServiceRunner).Assembly.FullName, typeof(ServiceRunner).FullName);
+        }
+
+        public void Call(string method, object[] arguments) => _runner.Call(method, arguments);
+
+        /// <summary>What the service wrote to today's Info\ file since it was made.</summary>
+        public string Played()
+        {
+            if (!File.Exists(_info)) return "";
+            using (var stream = new FileStream(_info, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            {
+                stream.Seek(_infoBefore, SeekOrigin.Begin);
+                return new StreamReader(stream).ReadToEnd();
             }
         }
 
-        private static string ReadFrom(string file, long offset)
+        /// <summary>Waits up to the seconds given until each loop has logged its next play; gives what was played.</summary>
+        public string WaitForFirstPasses(int seconds, params string[] loops)
         {
-            if (!File.Exists(file)) return "";
-            using (var stream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            string played = Played();
+            for (int i = 0; i < seconds * 2 && !loops.All(loop => played.Contains("Next play for " + loop + " ")); i++)
             {
-                stream.Seek(offset, SeekOrigin.Begin);
-                return new StreamReader(stream).ReadToEnd();
+                Thread.Sleep(500);
+                played = Played();
             }
+            return played;
+        }
+
+        public void Dispose()
+        {
+            AppDomain.Unload(_domain);
+            File.Delete(_configFile);
         }
     }
 
