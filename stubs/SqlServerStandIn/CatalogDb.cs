@@ -121,11 +121,43 @@ namespace SqlServerStandIn
                     }
                 }
                 string word = statement.Sql.TrimStart().Split(' ', '\t', '\r', '\n')[0].ToUpperInvariant();
+                Match table = TableDefinition.Match(statement.Sql);
+                if (table.Success) DateTriggers(table.Groups["t"].Value);
                 if (word == "BEGIN") InTransaction = true;
                 else if (word == "COMMIT" || word == "ROLLBACK" || word == "END") InTransaction = false;
             }
             catch (Exception e) { result.Error = e; }
             return result;
+        }
+
+        static readonly Regex TableDefinition = new Regex(@"^\s*(CREATE\s+TABLE(\s+IF\s+NOT\s+EXISTS)?|ALTER\s+TABLE)\s+(\[(?<t>[^\]]+)\]|""(?<t>[^""]+)""|(?<t>[\w#]+))", RegexOptions.IgnoreCase);
+
+        /// <summary>
+        /// SQL Server keeps a date, datetime, smalldatetime or datetime2 value in one form however it was written; here
+        /// triggers put such a column's 'yyyy-MM-dd[ time]' text into DateFormat after each INSERT and UPDATE, so a literal
+        /// equals the same date sent as a parameter (date columns drop the time). Made again after CREATE/ALTER TABLE.
+        /// </summary>
+        void DateTriggers(string table)
+        {
+            var columns = new List<(string Name, bool DateOnly)>();
+            using (var cmd = new SqliteCommand("PRAGMA table_info(\"" + table + "\")", connection))
+            using (var reader = cmd.ExecuteReader())
+                while (reader.Read())
+                {
+                    string type = reader.GetString(2);
+                    if (Regex.IsMatch(type, @"^\s*(date|datetime|datetime2|smalldatetime)\b", RegexOptions.IgnoreCase))
+                        columns.Add((reader.GetString(1), Regex.IsMatch(type, @"^\s*date\b", RegexOptions.IgnoreCase)));
+                }
+            string name = "standin_dates_" + table.Replace("\"", "");
+            Run($"DROP TRIGGER IF EXISTS \"{name}_insert\"");
+            Run($"DROP TRIGGER IF EXISTS \"{name}_update\"");
+            if (columns.Count == 0) return;
+            string Form(string x, bool dateOnly) => $"strftime('{(dateOnly ? "%Y-%m-%d 00:00:00.000" : "%Y-%m-%d %H:%M:%f")}', {x})";
+            string Needs(string x, bool dateOnly) => $"({x} GLOB '[0-9][0-9][0-9][0-9]-[0-9][0-9]-[0-9][0-9]*' AND {Form(x, dateOnly)} IS NOT NULL AND {x} <> {Form(x, dateOnly)})";
+            string when = string.Join(" OR ", columns.Select(c => Needs("NEW.\"" + c.Name + "\"", c.DateOnly)));
+            string set = string.Join(", ", columns.Select(c => $"\"{c.Name}\" = CASE WHEN {Needs("\"" + c.Name + "\"", c.DateOnly)} THEN {Form("\"" + c.Name + "\"", c.DateOnly)} ELSE \"{c.Name}\" END"));
+            foreach (string action in new[] { "insert", "update" })
+                Run($"CREATE TRIGGER \"{name}_{action}\" AFTER {action.ToUpperInvariant()} ON \"{table}\" WHEN {when} BEGIN UPDATE \"{table}\" SET {set} WHERE rowid = NEW.rowid; END");
         }
 
         /// <summary>The stored value as SQLite holds it (text for dates and guids), not as Mono.Data.Sqlite would convert it.</summary>
