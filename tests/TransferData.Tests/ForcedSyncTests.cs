@@ -40,14 +40,8 @@ namespace TransferData.Tests
                 service.Call("OnStart", new object[] { new string[0] });
                 // The four loops wait a minute after their first pass: a change seen before the first of them comes
                 // round again came from the forced run.
-                var loops = new[] { "ProcessTransferBasicData", "ProcessTransferEmployee", "ProcessTransferSalarDetails", "ProcessTransferVacationDue" };
-                DateTime? secondPasses = null;
-                for (int i = 0; i < 120 && !loops.All(loop => service.Played().Contains("Next play for " + loop + " ")); i++)
-                {
-                    if (secondPasses == null && loops.Any(loop => service.Played().Contains("Next play for " + loop + " "))) secondPasses = DateTime.Now.AddSeconds(55);
-                    Thread.Sleep(500);
-                }
-                secondPasses = secondPasses ?? DateTime.Now.AddSeconds(55);
+                service.WaitForFirstPasses(60, out DateTime firstSeen, "ProcessTransferBasicData", "ProcessTransferEmployee", "ProcessTransferSalarDetails", "ProcessTransferVacationDue");
+                DateTime secondPasses = firstSeen.AddSeconds(55);
                 using (var source = databases.OpenSource())
                 {
                     var now = DateTime.Now;

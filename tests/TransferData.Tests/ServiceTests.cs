@@ -33,7 +33,7 @@ namespace TransferData.Tests
             using (var service = new ServiceDomain(databases, emptySource))
             {
                 service.Call("OnStart", new object[] { new string[0] });
-                string played = service.WaitForFirstPasses(60, "ProcessTransferBasicData", "ProcessTransferDashboard");
+                string played = service.WaitForFirstPasses(60, out _, "ProcessTransferBasicData", "ProcessTransferDashboard");
                 service.Call("OnStop", new object[0]);
 
                 Assert.Contains("Next play for ProcessTransferBasicData", played);
@@ -92,15 +92,22 @@ namespace TransferData.Tests
             }
         }
 
-        /// <summary>Waits up to the seconds given until each loop has logged its next play; gives what was played.</summary>
-        public string WaitForFirstPasses(int seconds, params string[] loops)
+        /// <summary>
+        /// Waits up to the seconds given until each loop has logged its next play; gives what was played, and in
+        /// firstSeen when the first of them was seen (half a second after it was logged at the latest).
+        /// </summary>
+        public string WaitForFirstPasses(int seconds, out DateTime firstSeen, params string[] loops)
         {
+            DateTime? first = null;
             string played = Played();
-            for (int i = 0; i < seconds * 2 && !loops.All(loop => played.Contains("Next play for " + loop + " ")); i++)
+            for (int i = 0; ; i++)
             {
+                if (first == null && loops.Any(loop => played.Contains("Next play for " + loop + " "))) first = DateTime.Now;
+                if (i >= seconds * 2 || loops.All(loop => played.Contains("Next play for " + loop + " "))) break;
                 Thread.Sleep(500);
                 played = Played();
             }
+            firstSeen = first ?? DateTime.Now;
             return played;
         }
 
